@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using DBUtility;
+using Pub_Class;
+
+namespace BLL
+{
+    /// <summary>
+    /// #类型 即时库存
+    /// </summary>
+    public class Cls_S_K3_ICInventoryList
+    {
+        #region MemberVariable
+        private const string ViewName = "h_v_K3_ICInventoryList"; //视图的查询
+        private string mvarReportTitle;
+        private string mvarItemKey = "";
+        //报表的名称
+        public string MvarReportTitle
+        {
+            get { return mvarReportTitle; }
+            set { mvarReportTitle = value; }
+        }
+        public string MvarItemKey
+        {
+            get
+            {
+                return mvarItemKey;
+            }
+            set
+            {
+                mvarItemKey = value;
+            }
+        }
+        #endregion
+
+        KF_ICInventoryList_K3 oFrm = new KF_ICInventoryList_K3();
+        public List<BillSelect> oBillSelectColl = new List<BillSelect>();
+
+        public Cls_S_K3_ICInventoryList()
+        {
+            MvarReportTitle = "即时库存";
+            MvarItemKey = "JSKC";
+        }
+
+
+
+        public bool Refresh(string sWhere)
+        {
+            string sMessage = "";
+            int Col_hmaterid, Col_hwhid, Col_hspid, Col_批次;
+            string sWhereSub, Msg;
+            try
+            {
+                oFrm.sDlgWhere = sWhere;
+                oFrm.ViewName = ViewName;
+                oFrm.ShowDialog();
+                oBillSelectColl.Clear();
+                Col_hmaterid = oFrm.Fun_GetCol("hmaterid");
+                Col_hwhid = oFrm.Fun_GetCol("hwhid");
+                Col_hspid = oFrm.Fun_GetCol("hspid");
+                Col_批次 = oFrm.Fun_GetCol("批次");
+                if (oFrm.OKTag == Pub_Class.ClsPub.Enum_OKTag.bYes)
+                {
+                    for (int i = 0; i < oFrm.grdMain.SelectedRows.Count; i++)
+                    {
+                        //--赋明细仓的值
+                        BillSelect itemform = new BillSelect();
+                        itemform.BillMainID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hmaterid].Value);
+                        itemform.BillSubID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hwhid].Value);
+                        itemform.SPID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hspid].Value);
+                        itemform.BatchNo = Pub_Class.ClsPub.isStrNull(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_批次].Value);
+                        itemform.BillTitle = mvarReportTitle;
+                        itemform.BillType = mvarItemKey;
+                        oBillSelectColl.Add(itemform);
+                    }
+                }
+                if (oBillSelectColl.Count > 0)
+                {
+                    return true;
+                }
+                return false;
+            }
+            catch (System.Exception err)
+            {
+                sMessage = err.Message;
+            }
+            return true;
+        }
+
+        public bool Refresh()
+        {
+            string sMessage = "";
+            int Col_hmaterid, Col_hwhid, Col_hspid, Col_批次;
+            string sWhereSub, Msg;
+            try
+            {
+                oFrm.ViewName = ViewName;
+                oFrm.ShowDialog();
+                oBillSelectColl.Clear();
+                Col_hmaterid = oFrm.Fun_GetCol("hmaterid");
+                Col_hwhid = oFrm.Fun_GetCol("hwhid");
+                Col_hspid = oFrm.Fun_GetCol("hspid");
+                Col_批次 = oFrm.Fun_GetCol("批次");
+                if (oFrm.OKTag == Pub_Class.ClsPub.Enum_OKTag.bYes)
+                {
+                    for (int i = 0; i < oFrm.grdMain.SelectedRows.Count; i++)
+                    {
+                        //--赋明细仓的值
+                        BillSelect itemform = new BillSelect();
+                        itemform.BillMainID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hmaterid].Value);
+                        itemform.BillSubID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hwhid].Value);
+                        itemform.SPID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hspid].Value);
+                        itemform.BatchNo = Pub_Class.ClsPub.isStrNull(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_批次].Value);
+                        itemform.BillTitle = mvarReportTitle;
+                        itemform.BillType = mvarItemKey;
+                        oBillSelectColl.Add(itemform);
+                    }
+                }
+                if (oBillSelectColl.Count > 0)
+                {
+                    return true;
+                }
+                return false;
+            }
+            catch (System.Exception err)
+            {
+                sMessage = err.Message;
+            }
+            return true;
+        }
+    }
+}
