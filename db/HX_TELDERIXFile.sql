@@ -1,0 +1,1 @@
+-- HX_TELDERIXFile：SOP 文件库
