@@ -108,7 +108,7 @@ class Db : IDisposable
     {
         var ex = Regex.Match(s, @"^exec(?:ute)?\s+([\w\.\[\]]+)(.*)$", I);
         if (ex.Success) { Procedure(ex.Groups[1].Value.Split('.')[^1].Trim('[', ']'), ex.Groups[2].Value, lits, emit); return; }
-        s = Restore(Rewrite(s), lits);
+        s = Restore(Rewrite(ViewDelete(s)), lits);
         using var cmd = Command(s, pars);
         using var r = cmd.ExecuteReader();
         if (r.FieldCount == 0)
@@ -122,6 +122,17 @@ class Db : IDisposable
         while (r.Read()) { var row = new object[r.FieldCount]; r.GetValues(row); res.Rows.Add(row); }
         res.Types = decl.Select((t, i) => TypeOf(t, res.Rows, i)).ToArray();
         emit(res);
+    }
+
+    // delete from a view over one table deletes that table's rows (SQL Server does; SQLite refuses).
+    string ViewDelete(string s)
+    {
+        var d = Regex.Match(s, @"^delete\s+from\s+\[?(\w+)\]?(.*)$", I);
+        if (!d.Success) return s;
+        using var cmd = Command("select sql from sqlite_master where type = 'view' and name = @n collate nocase", [("@n", d.Groups[1].Value)]);
+        var v = Regex.Match(cmd.ExecuteScalar() as string ?? "", @"\bas\s+select\s+(.*?\bfrom\s+\[?(\w+)\]?.*)$", I);
+        if (!v.Success) return s;
+        return $"delete from {v.Groups[2].Value} where rowid in (select __rowid from (select rowid as __rowid, {v.Groups[1].Value}){d.Groups[2].Value})";
     }
 
     // exec name arg, ...: runs the stored body with the procedure's @parameters bound to the literal arguments.
