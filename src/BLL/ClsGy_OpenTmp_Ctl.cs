@@ -1,6 +1,4 @@
 using System;
-using DAL;
-using Model;
 using SQLHelper;
 using System.Data;
 using Pub_Class;

@@ -5,8 +5,6 @@ using SQLHelper;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Pub_Class;
-using Model;
-using DAL;
 
 namespace BLL
 {

@@ -1,6 +1,5 @@
 using System;
 using Pub_Class;
-using DAL;
 using System.Data;
 
 namespace BLL

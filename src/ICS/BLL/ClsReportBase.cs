@@ -88,7 +88,7 @@ namespace BLL
 
         public string GetPath()
         {
-            return System.Environment.CurrentDirectory + "\\" + GRReport.Title + ".xls";
+            return System.IO.Path.Combine(System.Environment.CurrentDirectory, GRReport.Title + ".xls");
         }
 
         public object GetReport()

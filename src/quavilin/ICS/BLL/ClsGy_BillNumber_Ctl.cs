@@ -1,4 +1,3 @@
-using DBUtility;
 using SQLHelper;
 using Pub_Class;
 using System.Data;
