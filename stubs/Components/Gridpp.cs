@@ -41,9 +41,23 @@ namespace gregn6Lib
             return new IGRField(Records, Name);
         }
 
+        //标题和记录逐行画到纸上
         public void Print(bool ShowPrintDialog)
         {
-            PrintDocument oDoc = NewDocument();
+            PrintDocument oDoc = new PrintDocument();
+            oDoc.DocumentName = Title;
+            List<string> oLines = Lines();
+            oLines.Insert(0, Title);
+            int i = 0;
+            oDoc.PrintPage += delegate (object sender, PrintPageEventArgs e)
+            {
+                using (Font oFont = new Font(FontFamily.GenericSansSerif, 10))
+                {
+                    for (float y = e.MarginBounds.Top; i < oLines.Count && y < e.MarginBounds.Bottom; i++, y += oFont.GetHeight(e.Graphics))
+                        e.Graphics.DrawString(oLines[i], oFont, Brushes.Black, e.MarginBounds.Left, y);
+                }
+                e.HasMorePages = i < oLines.Count;
+            };
             if (ShowPrintDialog)
             {
                 PrintDialog oDlg = new PrintDialog();
@@ -53,12 +67,18 @@ namespace gregn6Lib
             oDoc.Print();
         }
 
+        //预览：标题和记录表格
         public void PrintPreview(bool ShowModal)
         {
-            PrintPreviewDialog oDlg = new PrintPreviewDialog();
-            oDlg.Document = NewDocument();
-            oDlg.Text = Title;
-            if (ShowModal) oDlg.ShowDialog(); else oDlg.Show();
+            Form oFrm = new Form();
+            oFrm.Text = Title;
+            DataGridView oGrd = new DataGridView();
+            oGrd.Dock = DockStyle.Fill;
+            oGrd.ReadOnly = true;
+            oGrd.AllowUserToAddRows = false;
+            oGrd.DataSource = Records;
+            oFrm.Controls.Add(oGrd);
+            if (ShowModal) oFrm.ShowDialog(); else oFrm.Show();
         }
 
         //导出记录：制表符分隔的文本，Excel 可直接打开；选项对话框、导出后打开文件替身不做
@@ -77,28 +97,6 @@ namespace gregn6Lib
             oLines.Add(string.Join("\t", oCells));
             foreach (DataRow oRow in Records.Rows) oLines.Add(string.Join("\t", oRow.ItemArray));
             return oLines;
-        }
-
-        //标题和记录逐行画到页上
-        private PrintDocument NewDocument()
-        {
-            PrintDocument oDoc = new PrintDocument();
-            oDoc.DocumentName = Title;
-            List<string> oLines = Lines();
-            oLines.Insert(0, Title);
-            int i = 0;
-            oDoc.PrintPage += delegate (object sender, PrintPageEventArgs e)
-            {
-                using (Font oFont = new Font(FontFamily.GenericSansSerif, 10))
-                {
-                    float y = e.MarginBounds.Top;
-                    for (; i < oLines.Count && y < e.MarginBounds.Bottom; i++, y += oFont.GetHeight(e.Graphics))
-                        e.Graphics.DrawString(oLines[i], oFont, Brushes.Black, e.MarginBounds.Left, y);
-                }
-                e.HasMorePages = i < oLines.Count;
-                if (!e.HasMorePages) i = 0;
-            };
-            return oDoc;
         }
     }
 
