@@ -1041,7 +1041,7 @@ namespace BLL
         /// <param name="txt"></param>
         public static void SetTextByICMOBillNo(TextBox txt, int x, int y)
         {
-            DAL.ClsK3_icmo_View d = new DAL.ClsK3_icmo_View();
+            DAL.ClsK3_ICMOBill_View d = new DAL.ClsK3_ICMOBill_View();
             if (d.RefreshViewDownMenu(" and HNumber like '%" + SqlText(txt.Text) + "%'", x, y))
             {
                 txt.Text = d.oModel.HNumber;

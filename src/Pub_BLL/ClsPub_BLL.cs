@@ -7,7 +7,6 @@ using Pub_Class;
 using System.Drawing;
 using System.IO;
 using DAL;
-using Steema.TeeChart.Drawing;
 
 namespace BLL
 {
