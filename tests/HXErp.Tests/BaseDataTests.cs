@@ -176,5 +176,220 @@ namespace HXErp.Tests
                 Assert.Equal(new object[] { null, "0", "", "" }, Row(grd, 0));
             }
         }
+
+        [Fact]
+        public void Grid_setters_fill_the_rows_with_a_material_or_the_given_row_from_the_view()
+        {
+            Tuple<string, Action<long, DataGridView>, bool>[] oSetters =
+            {
+                Tuple.Create("Gy_Warehouse", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridWarehouse(id, g, 0, 1, 2, 3)), true),
+                Tuple.Create("Gy_Warehouse", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridWarehouse(id, g, 0, 1, 1, 2, 3)), false),
+                Tuple.Create("K3_Warehouse", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridWarehouse_K3(id, g, 0, 1, 2, 3)), true),
+                Tuple.Create("K3_Warehouse", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridWarehouse_K3(id, g, 0, 1, 1, 2, 3)), false),
+                Tuple.Create("Gy_VirtualWarehouse", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridVirtualWarehouse(id, g, 0, 1, 2, 3)), true),
+                Tuple.Create("Gy_VirtualWarehouse", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridVirtualWarehouse(id, g, 0, 1, 1, 2, 3)), false),
+                Tuple.Create("IF_Warehouse", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridWarehouse_IF(id, g, 0, 1, 2, 3)), true),
+                Tuple.Create("Gy_DuSubsidyItem", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridDuSubsidyItem(id, g, 0, 1, 3, 2)), true),
+                Tuple.Create("Gy_DuSubsidyItem", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridDuSubsidyItem(id, g, 0, 1, 1, 3, 2)), false),
+                Tuple.Create("Gy_StockPlace", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridMouldStock(id, g, 0, 1, 2, 3)), true),
+                Tuple.Create("IF_MouldStock", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridMouldStock(id, g, 0, 1, 1, 2, 3)), false),
+            };
+            foreach (var o in oSetters)
+            {
+                Sql("delete from " + o.Item1, "insert into " + o.Item1 + " (HItemID,HNumber,HName) values (7,'W07','成品仓')");
+                DataGridView grd = Grid(4, 2);
+                grd.Rows[0].Cells[0].Value = "1";
+                o.Item2(0, grd);
+                o.Item2(8, grd);
+                Assert.Equal(new object[] { null, null, null }, Row(grd, 1).Skip(1).ToArray());
+                o.Item2(7, grd);
+                Assert.Equal(o.Item3 ? new object[] { "1", "7", "成品仓", "W07" } : new object[] { "1", null, null, null }, Row(grd, 0));
+                Assert.Equal(o.Item3 ? new object[] { null, null, null, null } : new object[] { null, "7", "成品仓", "W07" }, Row(grd, 1));
+            }
+        }
+
+        [Fact]
+        public void Prices_bill_sources_OA_texts_and_the_use_check_come_from_their_tables()
+        {
+            Sql("delete from Gy_MaterProPrice", "delete from Gy_MaterSelPrice", "delete from Xt_BillSourceSet", "delete from OA_WorkLinkBillMod",
+                "delete from OA_FieldToChange", "delete from Gy_Employee",
+                "insert into Gy_MaterProPrice (HMaterID,HSupID,HPrice) values (1,5,12.345678)",
+                "insert into Gy_MaterSelPrice (HMaterID,HCusID,HPrice) values (1,6,20.5)");
+            DataGridView grd = Grid(4, 1);   //物料、数量、单价、税率
+            grd.Rows[0].Cells[0].Value = "1";
+            grd.Rows[0].Cells[1].Value = "10";
+            ClsPub_BLL.SetGridMaterProPrice(5, DateTime.Today, 1, grd, 0, 0, 2, 3);
+            Assert.Equal(new object[] { "12.3457", "17" }, Row(grd, 0).Skip(2).ToArray());
+            ClsPub_BLL.SetGridMaterSelPrice(6, DateTime.Today, 1, grd, 0, 0, 2);
+            Assert.Equal("20.5", Row(grd, 0)[2]);
+            ClsPub_BLL.SetGridMaterProPrice(6, DateTime.Today, 1, grd, 0, 0, 2);   //没有价格：单价不变
+            ClsPub_BLL.SetGridMaterSelPrice(5, DateTime.Today, 1, grd, 0, 0, 2);
+            Assert.Equal("20.5", Row(grd, 0)[2]);
+
+            ComboBox cmb = new ComboBox();
+            cmb.Items.Add("旧");
+            ClsPub_BLL.GetBillSource("1201", true, cmb);
+            Assert.Equal(new object[] { "旧" }, cmb.Items.Cast<object>().ToArray());
+            Sql("insert into Xt_BillSourceSet (HNumber,HRedBlueFlag,HSourceBillTypeName) values ('1201',1,'采购订单')",
+                "insert into Xt_BillSourceSet (HNumber,HRedBlueFlag,HSourceBillTypeName) values ('1201',0,'蓝字来源')");
+            ClsPub_BLL.GetBillSource("1201", true, cmb);
+            Assert.Equal(new object[] { "采购订单", "手工录入" }, cmb.Items.Cast<object>().ToArray());
+
+            string sUser = ClsPub.CurUserName, sReturn = "x";
+            ClsPub.CurUserName = "admin";
+            try
+            {
+                ClsPub_BLL.GetOA_SendMessage(1, "1101", ref sReturn);
+                Assert.Equal("", sReturn);
+                Sql("create table T_OABill (HInterID int, HBillNo varchar(20), HEmpID int)",
+                    "insert into T_OABill values (1,'PO001',3)",
+                    "insert into Gy_Employee (HItemID,HNumber,HName) values (3,'E03','王五')",
+                    "insert into OA_WorkLinkBillMod (HBillType,HUser,HSendMessage,HReceiveMan) values ('1101','admin','单号{单号}，业务员{业务员}','张三;李四')",
+                    "insert into OA_FieldToChange (HBillType,HText,HTableName,HFieldName,HType) values ('1101','{单号}','T_OABill','HBillNo','')",
+                    "insert into OA_FieldToChange (HBillType,HText,HTableName,HFieldName,HType,HBaseTable,HShowFieldName) values ('1101','{业务员}','T_OABill','HEmpID','基础资料','h_v_Gy_Employee','HName')");
+                ClsPub_BLL.GetOA_SendMessage(1, "1101", ref sReturn);
+                Assert.Equal("单号PO001，业务员王五", sReturn);
+                ClsPub_BLL.GetOA_ReceiveMan(1, "1101", ref sReturn);
+                Assert.Equal("张三;李四", sReturn);
+                ClsPub_BLL.GetOA_ReceiveMan(1, "1102", ref sReturn);
+                Assert.Equal("", sReturn);
+            }
+            finally
+            {
+                ClsPub.CurUserName = sUser;
+            }
+
+            Sql("create table T_Check (HID int)", "create procedure h_p_T_Check @HInterID int as insert into T_Check (HID) values (@HInterID)");
+            Form frm = new Form();
+            DataGridView grdList = Grid(1, 3);
+            frm.Controls.Add(grdList);
+            frm.Show();
+            grdList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            for (int i = 0; i < 3; i++) grdList.Rows[i].Cells[0].Value = 11 + i;
+            grdList.ClearSelection();
+            grdList.Rows[0].Selected = true;
+            grdList.Rows[2].Selected = true;
+            ClsPub_BLL.Sub_CheckUseStatus(grdList, 0, "h_p_T_Check");
+            Assert.Equal(new object[] { "11", "13" }, new ClsCN().RunProcReturn("select HID from T_Check order by HID", "T").Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()).ToArray());
+            string sBox = null;
+            Later(f => { sBox = f.Text; f.Close(); });
+            ClsPub_BLL.Sub_CheckUseStatus(grdList, 0, "h_p_T_NoSuch");
+            Assert.NotNull(sBox);
+            frm.Close();
+        }
+
+        [Fact]
+        public void Export_writes_the_grid_tab_separated_in_gb2312_to_the_file_named_in_the_save_dialog()
+        {
+            DataGridView grd = Grid(2, 2);
+            grd.Columns[1].HeaderText = "名称";
+            grd.Rows[0].Cells[0].Value = "01";
+            grd.Rows[0].Cells[1].Value = "螺丝";
+            foreach (bool bToExcel2 in new[] { false, true })
+            {
+                string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls"), sDone = null;
+                Later(f =>
+                {
+                    f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
+                    Later(fCreate => { Later(fDone => { sDone = fDone.Controls.Count + ""; fDone.Close(); }); fCreate.AcceptButton.PerformClick(); });
+                    f.AcceptButton.PerformClick();
+                });
+                if (bToExcel2) ClsPub_BLL.DataGridViewToExcel2(grd, "物料"); else ClsPub_BLL.DataToExcel(grd);
+                Assert.NotNull(sDone);   //导出后提示耗时
+                Assert.Equal(new[] { "c0\t名称", "01\t螺丝", "\t" }, System.IO.File.ReadAllLines(sFile, System.Text.Encoding.GetEncoding("gb2312")));
+                System.IO.File.Delete(sFile);
+            }
+            Later(f => f.Close());   //取消保存：不导出
+            ClsPub_BLL.DataToExcel(grd);
+        }
+
+        [Fact]
+        public void Select_date_puts_the_picked_day_in_the_cell_and_editor_and_nothing_when_closed()
+        {
+            DataGridView grd = Grid(2, 1);
+            DataGridViewTextBoxEditingControl oEdit = new DataGridViewTextBoxEditingControl();
+            DateTime d = new DateTime(2026, 12, 5);
+            Later(f => { FrmSelectDate o = (FrmSelectDate)f; o.MC1.SetDate(d); o.cmdOK.PerformClick(); });
+            ClsPub_BLL.Sub_SelectDate(grd, 0, 1);
+            Assert.Equal(d.ToShortDateString(), grd.Rows[0].Cells[1].Value);
+            Later(f => { FrmSelectDate o = (FrmSelectDate)f; o.MC1.SetDate(d.AddDays(1)); o.cmdOK.PerformClick(); });
+            ClsPub_BLL.Sub_SelectDate(grd, 0, 1, oEdit);
+            Assert.Equal(new object[] { d.AddDays(1).ToShortDateString(), d.AddDays(1).ToShortDateString() }, new object[] { grd.Rows[0].Cells[1].Value, oEdit.Text });
+            Later(f => f.Close());
+            ClsPub_BLL.Sub_SelectDate(grd, 0, 0);
+            Assert.Null(grd.Rows[0].Cells[0].Value);
+        }
+
+        [Fact]
+        public void Row_count_recomputes_the_line_from_the_edited_column()
+        {
+            DataGridView grd = Grid(3, 1);   //数量、单价、金额
+            grd.Rows[0].SetValues(0, 2, 9);
+            ClsPub_BLL.Sub_RowCount(grd, 0, 0, 0, 1, 2);   //数量为 0：不算
+            Assert.Equal(new object[] { "0", "2", "9" }, Row(grd, 0));
+            grd.Rows[0].SetValues(3, 2.5, 9);
+            ClsPub_BLL.Sub_RowCount(grd, 0, 0, 0, 1, 2);
+            Assert.Equal("7.5", Row(grd, 0)[2]);
+            grd.Rows[0].Cells[2].Value = 10;
+            ClsPub_BLL.Sub_RowCount(grd, 0, 2, 0, 1, 2);
+            Assert.Equal("3.3333", Row(grd, 0)[1]);
+
+            //数量、单价、金额、税率、含税单价、折扣率、实际含税单价、税额、价税合计、本位币合计
+            grd = Grid(10, 1);
+            Action<int, object[]> Check = (iCol, oExpected) =>
+            {
+                ClsPub_BLL.Sub_RowCount(grd, 0, iCol, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9);
+                Assert.Equal(oExpected, Row(grd, 0).Take(9).ToArray());
+            };
+            grd.Rows[0].SetValues(10, 2, 0, 17, 0, 0.9, 0, 0, 0);
+            Check(0, new object[] { "10", "2", "20", "17", "2.34", "0.9", "2.106", "3.4", "23.4" });
+            grd.Rows[0].Cells[4].Value = 11.7;
+            Check(4, new object[] { "10", "10", "100", "17", "11.7", "0.9", "10.53", "17", "117" });
+            grd.Rows[0].Cells[2].Value = 50;
+            Check(2, new object[] { "10", "5", "50", "17", "5.85", "0.9", "5.265", "8.5", "58.5" });
+            grd.Rows[0].Cells[3].Value = 10;
+            Check(3, new object[] { "10", "5", "50", "10", "5.5", "0.9", "4.95", "5", "55" });
+            grd.Rows[0].Cells[5].Value = 0.8;
+            Check(5, new object[] { "10", "5", "50", "10", "5.5", "0.8", "4.4", "5", "55" });
+            grd.Rows[0].Cells[8].Value = 110;
+            Check(8, new object[] { "10", "10", "100", "10", "11", "0.8", "8.8", "10", "110" });
+            grd.Rows[0].SetValues(0, 10, 100, 120, 11, 1.5, 8.8, 10, 110);   //折扣率、税率越界复位；数量为 0 不算
+            Check(1, new object[] { "0", "10", "100", "0", "11", "1", "8.8", "10", "110" });
+        }
+
+        [Fact]
+        public void Small_helpers_position_colour_clear_and_style()
+        {
+            Form frm = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(100, 50) };
+            Panel p = new Panel { Location = new Point(10, 20) };
+            GroupBox g = new GroupBox { Location = new Point(3, 4) };
+            TextBox t = new TextBox { Location = new Point(5, 6) };
+            int x = 0, y = 0;
+            ClsPub_BLL.SetXY(frm, p, t, ref x, ref y);
+            Assert.Equal(new[] { 115, 50 + 20 + 6 + t.Height + 35 }, new[] { x, y });
+            ClsPub_BLL.SetXY(frm, p, g, t, ref x, ref y);
+            Assert.Equal(new[] { 118, 50 + 20 + 4 + 6 + t.Height + 35 }, new[] { x, y });
+
+            DataGridView grd = Grid(1, 2);
+            grd.Rows[0].Cells[0].Value = "Y";
+            grd.Rows[1].Cells[0].Value = "N";
+            grd.Rows[1].DefaultCellStyle.ForeColor = Color.Green;
+            ClsPub_BLL.Sub_ShowStopFlag(grd, -1);
+            Assert.Equal(Color.Green, grd.Rows[1].DefaultCellStyle.ForeColor);
+            ClsPub_BLL.Sub_ShowStopFlag(grd, 0);
+            Assert.Equal(new[] { Color.Red, Color.Black }, new[] { grd.Rows[0].DefaultCellStyle.ForeColor, grd.Rows[1].DefaultCellStyle.ForeColor });
+
+            TextBox txt = new TextBox { Text = " ", Tag = "5" };
+            ClsPub_BLL.Sub_ClearText(txt);
+            Assert.Equal("0", txt.Tag);
+            txt.Text = "仓库";
+            txt.Tag = "5";
+            ClsPub_BLL.Sub_ClearText(txt);
+            Assert.Equal("5", txt.Tag);
+
+            Steema.TeeChart.Styles.FastLine oLine = new Steema.TeeChart.Styles.FastLine();
+            ClsPub_BLL.SetTeeChartFastLine(oLine);
+            Assert.Equal(new object[] { false, Steema.TeeChart.Styles.MarksStyles.Value, 3 }, new object[] { oLine.Marks.Visible, oLine.Marks.Style, oLine.LinePen.Width });
+        }
     }
 }
