@@ -44,19 +44,22 @@ namespace DBUtility
             grdMain.DataSource = oTable;
         }
 
-        //内码、停用标志不显示，代码名称用中文列头
+        //内码、停用标志不显示，其余用中文列头
         private void Sub_SetColumns()
         {
             foreach (DataGridViewColumn oCol in grdMain.Columns)
             {
-                if (oCol.Name == "HStopflag" || oCol.Name.EndsWith("ID"))
-                    oCol.Visible = false;
-                else if (oCol.Name == "HNumber")
-                    oCol.HeaderText = "代码";
-                else if (oCol.Name == "HName")
-                    oCol.HeaderText = "名称";
-                else if (oCol.Name == "HModel")
-                    oCol.HeaderText = "规格型号";
+                oCol.Visible = !(oCol.Name == "HStopflag" || oCol.Name.EndsWith("ID"));
+                switch (oCol.Name)
+                {
+                    case "HNumber": oCol.HeaderText = "代码"; break;
+                    case "HName": oCol.HeaderText = "名称"; break;
+                    case "HModel": oCol.HeaderText = "规格型号"; break;
+                    case "HQtyDecimal": oCol.HeaderText = "数量小数位"; break;
+                    case "HPriceDecimal": oCol.HeaderText = "单价小数位"; break;
+                    case "HExRate":
+                    case "HExchangeRate": oCol.HeaderText = "汇率"; break;
+                }
             }
         }
 
