@@ -1,4 +1,6 @@
 using System;
+using DAL;
+using Model;
 using SQLHelper;
 using System.Data;
 using Pub_Class;

@@ -5,6 +5,8 @@ using SQLHelper;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Pub_Class;
+using Model;
+using DAL;
 
 namespace BLL
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using DBUtility;
 using SQLHelper;
 
 namespace BLL

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DBUtility;
 using System.Data;
 using SQLHelper;
 

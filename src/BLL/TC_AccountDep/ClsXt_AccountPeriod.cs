@@ -1,5 +1,6 @@
 using System;
 using Pub_Class;
+using DAL;
 using System.Data;
 
 namespace BLL

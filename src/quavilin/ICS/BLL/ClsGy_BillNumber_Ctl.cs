@@ -1,3 +1,4 @@
+using DBUtility;
 using SQLHelper;
 using Pub_Class;
 using System.Data;
