@@ -51,3 +51,36 @@ create table Xt_Accessories (
     HFile image null
 )
 GO
+-- issue 5：用户、角色、网格设置
+-- 角色
+create table System_UserGroup (
+    GroupID int identity(1,1) not null primary key,
+    GroupName nvarchar(50) not null,
+    HLev nvarchar(50) null,
+    Explain nvarchar(200) null
+)
+GO
+-- 角色成员（UserId 为 Gy_Czygl.Czybm）
+create table System_UserGroupInfo (
+    GroupId int not null,
+    UserId varchar(50) not null
+)
+GO
+-- 网格参数（操作员、模块、网格）
+create table Xt_GridParameter (
+    HUserName nvarchar(50) not null,
+    HModName nvarchar(100) not null,
+    HGridName nvarchar(100) not null,
+    HFixCols int null,
+    HFontSize int null,
+    HHeadTextHeight int null,
+    HTextHeight int null,
+    HSortFlag nvarchar(50) null,
+    HSelTotal nvarchar(50) null
+)
+GO
+create view h_v_Xt_GridParameterList as
+select HUserName as 操作员, HModName as 模块名, HGridName as 网格名, HFixCols as 冻结列, HFontSize as 字体大小,
+    HHeadTextHeight as 标题行高, HTextHeight as 内容行高, HSortFlag as 点击排序, HSelTotal as 选中行合计
+from Xt_GridParameter
+GO

@@ -348,7 +348,6 @@ namespace BLL
             // 
             this.是否隐藏.HeaderText = "是否隐藏";
             this.是否隐藏.Name = "是否隐藏";
-            this.是否隐藏.ReadOnly = true;
             // 
             // panel2
             // 
@@ -799,17 +798,6 @@ namespace BLL
             SqlStr = "select * from h_v_Xt_GridParameterList where 操作员='" + SqlText(ClsPub.CurUserName) + "' and 模块名='" + SqlText(KeyItem) + "' and 网格名='" + SqlText(oGrd.Name.ToString()) + "' ";
             DataSet oDs = oCN.RunProcReturn(SqlStr, "h_v_Xt_GridParameterList", ref ClsPub.sExeReturnInfo);
 
-            for (int ul = 0; ul <= oGrd.ColumnCount - 1; ul++)
-            {
-                if (oGrd.Columns[ul].HeaderText.Trim() != "" && oGrd.Columns[ul].HeaderText.Substring(0, 1).ToLower() != "h")
-                {
-                    grdMain.RowCount = grdMain.RowCount + 1;
-                    grdMain.Rows[m].Cells[HSnoCol].Value = ul;
-                    grdMain.Rows[m].Cells[HCellNameCol].Value = oGrd.Columns[ul].HeaderText;
-                    grdMain.Rows[m].Cells[HShowCol].Value = 0;
-                    m = m + 1;
-                }
-            }
 
 
         }

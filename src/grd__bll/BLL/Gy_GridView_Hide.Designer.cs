@@ -287,7 +287,6 @@ namespace BLL
             // 
             this.是否隐藏.HeaderText = "是否隐藏";
             this.是否隐藏.Name = "是否隐藏";
-            this.是否隐藏.ReadOnly = true;
             // 
             // panel2
             // 
