@@ -750,7 +750,7 @@ namespace BLL
 				oConn.RunProc( "update  Gy_Czygl set Czymc='" + SqlStr(txtCzymc.Text.ToString()) + "'," + 
 					"Explain='" + SqlStr(txtExplain.Text.ToString()) + "'," +
 					"HEmpID=" + ClsPub.isLong(txtHEmpID.Tag) + "," +
-					"HK3UserID=" + ClsPub.isLong(txtHK3UserID.Tag) + "" +
+					"HK3UserID=" + ClsPub.isLong(txtHK3UserID.Tag) + " " +
 					"where Czybm='"+SqlStr(Czybm)+"'");
 
 				oConn.RunProc("delete from  System_UserGroupInfo where UserId='" + SqlStr(Czybm) + "'");
