@@ -11,6 +11,36 @@ namespace BLL
         {
             ClsPub.AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
             Application.EnableVisualStyles();
+            FrmLogin oLogin = new FrmLogin();
+            oLogin.ShowDialog();
+            if (oLogin.isOk)
+                Application.Run(new FrmMain());
+        }
+    }
+
+    /// <summary>
+    /// 主窗口：菜单里每个画面一项
+    /// </summary>
+    public class FrmMain : Form
+    {
+        private MenuStrip mnuMain = new MenuStrip();
+
+        public FrmMain()
+        {
+            this.Text = "主控台 - " + ClsPub.CurUserName;
+            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.StartPosition = FormStartPosition.CenterScreen;
+            ToolStripMenuItem mnuSystem = new ToolStripMenuItem("系统");
+            mnuSystem.DropDownItems.Add("退出", null, delegate { this.Close(); });
+            mnuMain.Items.Add(mnuSystem);
+            //画面：每个一行，如 Sub_AddMenu("新增用户", delegate { return new Xt_UserNew { InputMode = ClsPub.Enum_InputMode.Add }; });
+            this.MainMenuStrip = mnuMain;
+            this.Controls.Add(mnuMain);
+        }
+
+        private void Sub_AddMenu(string sText, Func<Form> fnNew)
+        {
+            mnuMain.Items.Add(new ToolStripMenuItem(sText, null, delegate { fnNew().Show(); }));
         }
     }
 }
