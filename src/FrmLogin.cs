@@ -195,6 +195,7 @@ namespace BLL
 			this.lblChangePsd.Name = "lblChangePsd";
 			this.lblChangePsd.Size = new System.Drawing.Size(66, 21);
 			this.lblChangePsd.TabIndex = 10;
+			this.lblChangePsd.Text = "修改密码";
 			this.lblChangePsd.Click += new System.EventHandler(this.lblChangePsd_Click);
 			// 
 			// lblSetServer
@@ -204,6 +205,7 @@ namespace BLL
 			this.lblSetServer.Name = "lblSetServer";
 			this.lblSetServer.Size = new System.Drawing.Size(66, 21);
 			this.lblSetServer.TabIndex = 11;
+			this.lblSetServer.Text = "设置服务器";
 			this.lblSetServer.Click += new System.EventHandler(this.lblSetServer_Click);
 			// 
 			// lblVersion
@@ -456,7 +458,6 @@ namespace BLL
                 UserName = UserName.Remove(UserName.LastIndexOf(","), 1);
                 ClsIni.WriteIni("UserInfo", "UserName", UserName, ClsPub.AppPath + "/HXERP.ini"); 
 				ClsPub.CurUserName =cmbUser.Text.Trim();
-				ClsPub.AppPath=System.Environment.CurrentDirectory;	
 				if (chkRemember.Checked)
 				{
 					ClsIni.WriteIni("UserInfo","UserPsd",ProtectPassword(txtPsd.Text.Trim()), ClsPub.AppPath  +"/HXERP.ini");
