@@ -38,6 +38,7 @@ namespace HXErp.Tests
             if (sLine == null) throw new Exception("SQL Server 替身没有启动");
             Server = "127.0.0.1," + iPort;
             ClsPub.AppPath = sTmp;
+            Environment.CurrentDirectory = sTmp;    //程序从放设置的目录运行（登录后 AppPath 取当前目录）
             foreach (string sSection in new[] { "Erp", "K3Erp", "K32Erp" })
             {
                 ClsIni.WriteIni(sSection, "Server", Server, sTmp + "/HXErp.ini");
