@@ -6,7 +6,6 @@ using DBUtility;
 
 using Pub_Class;
 
-using Pub_Control;
 
 using SQLHelper;
 using System.Threading;
@@ -655,7 +654,7 @@ namespace BLL
                 }
                 grdMain.DataSource = dsTemp.Tables[0].DefaultView;
                 String sReturn = "";
-                sReturn = Gy_BaseFun.GetTotalCols(dsTemp);
+                sReturn = ClsPub_BLL.GetTotalCols(dsTemp);
                 String[] scols = sReturn.Split(Convert.ToChar(","));
 
                 #region 统计

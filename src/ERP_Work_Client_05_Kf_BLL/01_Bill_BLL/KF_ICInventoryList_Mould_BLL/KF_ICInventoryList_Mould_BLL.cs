@@ -7,11 +7,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
-using AxgregLib;
 using DBUtility;
 using Model;
 using Pub_Class;
-using Pub_Control;
 using SQLHelper;
 using DAL;
 
@@ -177,7 +175,7 @@ using DAL;
             }
             grdMain.DataSource = ds.Tables[0].DefaultView;
             string sTotalStr = "";
-            sTotalStr = Gy_BaseFun.GetTotalCols(ds);
+            sTotalStr = ClsPub_BLL.GetTotalCols(ds);
             string[] sTotalCol = sTotalStr.Split(System.Convert.ToChar(","));
             oSumGrid.BuildTotalCols(sTotalCol);
             Xt_BaseBillFun.DisplayGrid(grdMain,this.Name ,"是", 0);
@@ -716,7 +714,7 @@ using DAL;
         }
 
         #endregion
-        public string sPrimaryCol;
+        public string sPrimaryCol = "";
         public Pub_Class.ClsPub.Enum_OKTag OKTag;
         private ToolStripButton yl;
         private ToolStripButton tc;

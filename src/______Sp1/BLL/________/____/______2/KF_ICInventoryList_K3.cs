@@ -29,7 +29,7 @@ namespace BLL
         TreeNode CurNode = new TreeNode();
         public long HItemID;
         public long HItemGroupID;
-        public string sPrimaryCol;
+        public string sPrimaryCol = "";
         private int HItemIDCol = 0, HNumberCol = 0;
         ClsPub oPub = new ClsPub();
         private char spChar = Convert.ToChar("~");
@@ -228,7 +228,7 @@ namespace BLL
                 
                 string sTotalCols; string[] sTotalCol;
                 sTotalCols = "";
-                sTotalCols = Gy_BaseFun.GetTotalCols(rds);
+                sTotalCols = ClsPub_BLL.GetTotalCols(rds);
                 sTotalCol = sTotalCols.Split(System.Convert.ToChar(","));
                 oSumGrid.BuildTotalCols(sTotalCol);
 
