@@ -34,6 +34,9 @@ namespace BLL
             mnuSystem.DropDownItems.Add("退出", null, delegate { this.Close(); });
             mnuMain.Items.Add(mnuSystem);
             //画面：每个一行
+            Sub_AddMenu("即时库存", delegate { return new KF_ICInventoryList_K3(); });
+            Sub_AddMenu("物料仓库资料", delegate { return new KF_ICInventoryList(); });
+            Sub_AddMenu("模具仓位资料", delegate { return new KF_ICInventoryList_Mould_BLL(); });
             Sub_AddMenu("新增角色", delegate { return new Xt_UserGroup { InputMode = ClsPub.Enum_InputMode.Add }; });
             Sub_AddMenu("新增用户", delegate { return new Xt_UserNew { InputMode = ClsPub.Enum_InputMode.Add }; });
             this.MainMenuStrip = mnuMain;
