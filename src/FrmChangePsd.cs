@@ -12,6 +12,7 @@ namespace BLL
     public class FrmChangePsd : Form
     {
         public string UserCode;     //用户名（登录窗口输入的）
+        protected string sKeyField = "Czymc";   //UserCode 对应的列
         private TextBox txtNewPsd = new TextBox();
         private TextBox txtNewPsd2 = new TextBox();
         private Button btnOK = new Button();
@@ -60,7 +61,7 @@ namespace BLL
             try
             {
                 ClsCN oCn = new ClsCN();
-                oCn.RunProc("update Gy_Czygl set Czmm='" + SqlStr(ClsPub.StrToPsd(txtNewPsd.Text.Trim())) + "' where Czymc='" + SqlStr(UserCode) + "'", ref sReturn);
+                oCn.RunProc("update Gy_Czygl set Czmm='" + SqlStr(ClsPub.StrToPsd(txtNewPsd.Text.Trim())) + "' where " + sKeyField + "='" + SqlStr(UserCode) + "'", ref sReturn);
                 MessageBox.Show("密码修改成功！", "提示");
                 this.Close();
             }

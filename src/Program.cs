@@ -30,9 +30,6 @@ namespace BLL
             this.Text = "主控台 - " + ClsPub.CurUserName;
             this.ClientSize = new System.Drawing.Size(800, 500);
             this.StartPosition = FormStartPosition.CenterScreen;
-            ToolStripMenuItem mnuSystem = new ToolStripMenuItem("系统");
-            mnuSystem.DropDownItems.Add("退出", null, delegate { this.Close(); });
-            mnuMain.Items.Add(mnuSystem);
             //画面：每个一行
             Sub_AddMenu("即时库存", delegate { return new KF_ICInventoryList_K3(); });
             Sub_AddMenu("物料仓库资料", delegate { return new KF_ICInventoryList(); });

@@ -119,7 +119,7 @@ namespace HXErp.Tests
                         return true;
                     });
                 Assert.Empty(lstMsg);
-                Assert.Equal("系统", sMenu);
+                Assert.Equal("即时库存", sMenu);
                 Assert.Equal("admin", ClsPub.CurUserID);
                 Assert.Equal("admin", ClsPub.CurUserName);
                 Assert.Equal(sBin, ClsPub.AppPath);

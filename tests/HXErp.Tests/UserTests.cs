@@ -268,20 +268,19 @@ namespace HXErp.Tests
             Assert.Equal(0, Rows("select * from System_UserGroupInfo where UserId='m1'").Rows.Count);
             //修改密码：两次不同时不存，相同时以 StrToPsd 存
             List<string> sTexts = new List<string>();
-            Answer(sTexts, p =>
-            {
-                Ctl<TextBox>(p, "txtCzymm").Text = "new1";
-                Ctl<TextBox>(p, "txtCzyyz").Text = "new2";
-                ClickOK(p);
-            }, Close, p =>
-            {
-                Ctl<TextBox>(p, "txtCzyyz").Text = "new1";
-                ClickOK(p);
-            }, Close);
+            Answer(sTexts, p => NewPassword(p, "new1", "new2"), Close, p => NewPassword(p, "new1", "new1"), Close);
             Ctl<Button>(f, "cmdPassWord").PerformClick();
             f.Close();
-            Assert.Equal(new[] { "密码验证错误！", "修改成功！" }, sTexts);
+            Assert.Equal(new[] { "两次输入的新密码不一致！", "密码修改成功！" }, sTexts);
             Assert.Equal(ClsPub.StrToPsd("new1"), Rows("select Czmm from Gy_Czygl where Czybm='m1'").Rows[0][0]);
+        }
+
+        private static void NewPassword(Form p, string sPsd, string sPsd2)
+        {
+            Func<string, object> fld = sName => typeof(FrmChangePsd).GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(p);
+            ((TextBox)fld("txtNewPsd")).Text = sPsd;
+            ((TextBox)fld("txtNewPsd2")).Text = sPsd2;
+            ((Button)fld("btnOK")).PerformClick();
         }
 
         private static DataGridView Grid()
