@@ -17,6 +17,7 @@ namespace Pub_Class
         public void BuildTotalCols(string[] sCols)
         {
             TotalCols.Clear();
+            foreach (DataGridViewRow oRow in oGridsum.Rows) foreach (DataGridViewCell oCell in oRow.Cells) oCell.Value = null;   //列表换了，旧合计清空
             foreach (string s in sCols)
             {
                 if (s.Trim() != "") TotalCols.Add(ClsPub.isInt(s));

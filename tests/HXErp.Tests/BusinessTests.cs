@@ -248,20 +248,37 @@ namespace HXErp.Tests
             string sDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "report";
             Directory.CreateDirectory(sDir);
             File.WriteAllText(Path.Combine(sDir, "T_I7.grf"), "Object Report\r\n\tVersion='6.0.0.6'\r\n\tTitle='库存报表I7'\r\nEnd\r\n");
-            ReportBase oBase = new ReportBase();
-            GridppReport oReport = new GridppReport();
-            oBase.MainReport(oReport, "T_I7");
-            Assert.Equal("库存报表I7", oReport.Title);
-            Assert.Same(oReport, oBase.GetReport());
-            oBase.BeforePostRecord();
-            oBase.Export(GRExportType.gretXLS, false, false);
-            Assert.True(File.Exists(oBase.GetPath()));
-            File.Delete(oBase.GetPath());
-
             DataTable dt = new DataTable();
             dt.Columns.Add("HName");
             dt.Rows.Add("甲");
             dt.Rows.Add("乙");
+            //报表窗口的调用次序：载入模板、交出记录和字段值、取记录、字段赋值、导出
+            ReportBase oBase = new ReportBase();
+            GridppReport oReport = new GridppReport();
+            oBase.MainReport(oReport, "T_I7");
+            Assert.Equal("库存报表I7", oReport.Title);
+            oBase.Dt = dt;
+            oBase.t["HTitle"] = "十二月";
+            oBase.FetchRecordDataTable();
+            oBase.BeforePostRecord();
+            oBase.Export(GRExportType.gretXLS, false, false);
+            Assert.Equal(new[] { "HName\tHTitle", "甲\t十二月", "乙\t十二月" }, File.ReadAllLines(oBase.GetPath(), Encoding.GetEncoding("gb2312")));
+            File.Delete(oBase.GetPath());
+
+            //主报表从读取器取记录；子报表逐个取记录、赋字段值
+            string sReturn = "";
+            ReportBase oBase2 = new ReportBase();
+            oBase2.MainReport(new GridppReport(), "T_I7");
+            oBase2.Dr = new ClsSqlHelper().RunReader("select Czymc from Gy_Czygl where Czybm='admin'", "T", ref sReturn);
+            oBase2.FetchRecord();
+            Assert.Equal("admin", ((GridppReport)oBase2.GetReport()).Records.Rows[0]["Czymc"]);
+            GridppReport oSub = new GridppReport();
+            oBase2.array.Add(new ReportBase.subRpt(oSub, dt.CreateDataReader(), new System.Collections.Hashtable { { "HTitle", "子表" } }));
+            oBase2.rpt_FetchRecord();
+            oBase2.rpt_BeforePostRecord();
+            Assert.Equal(2, oSub.Records.Rows.Count);
+            Assert.Equal("子表", oSub.Records.Rows[1]["HTitle"]);
+
             ReportCls oCls = new ReportCls();
             oCls.Dt = dt; oCls.IsDate = true; oCls.FirstDate = new DateTime(2026, 12, 1); oCls.LastDate = new DateTime(2026, 12, 31);
             oCls.ReportFetchRecordByDataTable();

@@ -128,8 +128,12 @@ namespace HXErp.Tests
             Assert.Equal(new[] { "I4.001", "I4.002", "I4.002" }, Col(f.grdMain, "物料代码"));
             TreeView tv = (TreeView)f.Controls.Find("tv", true)[0];
             Assert.Equal(2, tv.Nodes.Find("T4000", true)[0].Nodes.Count);
+            DataGridView grdSum = (DataGridView)f.Controls.Find("grdSum", true)[0];
+            int iQty = Xt_BaseBillFun.Fun_GetCol("数量", f.grdMain);
+            Assert.Equal(2112.5, ClsPub.isDoule(grdSum.Rows[0].Cells[iQty].Value));
             ClickNode(f, "T4001");
             Assert.Equal(0, f.grdMain.RowCount);
+            Assert.Null(grdSum.Rows[0].Cells[iQty].Value);
             f.Close();
         }
 
@@ -230,6 +234,8 @@ namespace HXErp.Tests
         [Fact]
         public void Pickers_return_the_rows_confirmed_and_nothing_when_closed()
         {
+            Form oCaller = new Form();
+            oCaller.Show();
             Cls_S_K3_ICInventoryList oSel = new Cls_S_K3_ICInventoryList();
             Answer<KF_ICInventoryList_K3>(f =>
             {
@@ -238,6 +244,8 @@ namespace HXErp.Tests
                 Click(f, "fh");
             });
             Assert.True(oSel.Refresh());
+            Assert.True(oCaller.Enabled);
+            oCaller.Close();
             BillSelect o = oSel.oBillSelectColl.Single();
             Assert.Equal(new object[] { 4001L, 4011L, 7L, "B01", "即时库存", "JSKC" },
                 new object[] { o.BillMainID, o.BillSubID, o.SPID, o.BatchNo, o.BillTitle, o.BillType });

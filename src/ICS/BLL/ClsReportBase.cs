@@ -16,13 +16,13 @@ namespace BLL
         public ReportBase() { }
         #endregion
         #region 字段
-        IDataReader Dr;//主报表数据集
+        public IDataReader Dr;//主报表数据集
 
         GridppReport GRReport = new GridppReport();//主报表
 
-        DataTable Dt;
+        public DataTable Dt;
 
-        System.Collections.Hashtable t = new System.Collections.Hashtable();//值 键对
+        public System.Collections.Hashtable t = new System.Collections.Hashtable();//值 键对
         #endregion
 
         #region 公共方法
@@ -138,7 +138,7 @@ namespace BLL
             }
         }
 
-        private List<subRpt> array = null;
+        public List<subRpt> array = null;
 
         private subRpt _subRpt = null;
 

@@ -757,6 +757,7 @@ namespace BLL
         private void Sub_DataBack()
         {
             OKTag = ClsPub.Enum_OKTag.Submit;
+            this.DialogResult = DialogResult.OK;
             this.Visible = false;
         }
     }

@@ -285,6 +285,7 @@ using DAL;
                 return;
             }
             OKTag = ClsPub.Enum_OKTag.OK;
+            this.DialogResult = DialogResult.OK;
             this.Visible = false;
         }
         #region 窗体代码

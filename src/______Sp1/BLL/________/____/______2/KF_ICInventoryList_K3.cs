@@ -405,6 +405,7 @@ namespace BLL
                 return;
             }
             OKTag = ClsPub.Enum_OKTag.OK;
+            this.DialogResult = DialogResult.OK;
             this.Visible = false;
         }
 
