@@ -17,7 +17,7 @@ namespace Pub_Class
         public void BuildTotalCols(string[] sCols)
         {
             TotalCols.Clear();
-            foreach (DataGridViewRow oRow in oGridsum.Rows) foreach (DataGridViewCell oCell in oRow.Cells) oCell.Value = null;   //列表换了，旧合计清空
+            ClearSums();   //列表换了，旧合计清空
             foreach (string s in sCols)
             {
                 if (s.Trim() != "") TotalCols.Add(ClsPub.isInt(s));
@@ -48,15 +48,17 @@ namespace Pub_Class
             oGridsum.HorizontalScrollingOffset = ogrdMain.HorizontalScrollingOffset;
         }
 
+        private void ClearSums()
+        {
+            foreach (DataGridViewRow oRow in oGridsum.Rows) foreach (DataGridViewCell oCell in oRow.Cells) oCell.Value = null;
+        }
+
         //求合计：文本列不合计
         public void Total()
         {
             oGridsum.CurrentCell = null;
             oGridsum.Rows[0].HeaderCell.Value = "合计";
-            for (int i = 0; i < oGridsum.ColumnCount; i++)
-            {
-                oGridsum.Rows[0].Cells[i].Value = null;
-            }
+            ClearSums();
             foreach (int iCol in TotalCols)
             {
                 if (iCol >= ogrdMain.ColumnCount || ogrdMain.Columns[iCol].ValueType == typeof(string)) continue;
