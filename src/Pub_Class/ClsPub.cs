@@ -169,26 +169,33 @@ namespace Pub_Class
         }
 
         /// <summary>
-        /// 单据内码：Gy_MaxNum 中该单据代码的下一个号
+        /// 单据内码：Gy_MaxNum 中该单据代码的下一个号（事务中先加一再读，更新锁住该行，同时取号的客户端等到提交后才取）
         /// </summary>
         public static long CreateBillID(string sBillCode, ref string sReturn)
         {
             ClsCN oCn = new ClsCN();
-            DataSet ds = oCn.RunProcReturn("select NowNumber from Gy_MaxNum where BillCode='" + SqlStr(sBillCode) + "'", "Gy_MaxNum", ref sReturn);
-            if (ds == null) return 0;
             try
             {
-                if (ds.Tables[0].Rows.Count == 0)
+                oCn.BeginTran();
+                oCn.RunProc("update Gy_MaxNum set NowNumber=NowNumber+1 where BillCode='" + SqlStr(sBillCode) + "'", ref sReturn);
+                DataSet ds = oCn.RunProcReturn("select NowNumber from Gy_MaxNum where BillCode='" + SqlStr(sBillCode) + "'", "Gy_MaxNum", ref sReturn);
+                if (ds == null)
                 {
-                    oCn.RunProc("insert into Gy_MaxNum (BillCode,WhCode,KjYear,Period,NowNumber) values('" + SqlStr(sBillCode) + "','',0,0,1)", ref sReturn);
-                    return 1;
+                    oCn.RollBack();
+                    return 0;
                 }
-                long lNum = isLong(ds.Tables[0].Rows[0]["NowNumber"]) + 1;
-                oCn.RunProc("update Gy_MaxNum set NowNumber=" + lNum + " where BillCode='" + SqlStr(sBillCode) + "'", ref sReturn);
+                long lNum = 1;
+                if (ds.Tables[0].Rows.Count == 0)
+                    oCn.RunProc("insert into Gy_MaxNum (BillCode,WhCode,KjYear,Period,NowNumber) values('" + SqlStr(sBillCode) + "','',0,0,1)", ref sReturn);
+                else
+                    lNum = isLong(ds.Tables[0].Rows[0]["NowNumber"]);
+                oCn.Commit();
                 return lNum;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                sReturn = e.Message;
+                oCn.RollBack();
                 return 0;
             }
         }

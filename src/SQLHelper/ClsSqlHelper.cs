@@ -10,17 +10,19 @@ namespace SQLHelper
     public class ClsSqlHelper : ClsCN
     {
         /// <summary>
-        /// 打开的读取器，关闭读取器时关闭连接；出错返回 null
+        /// 打开的读取器，关闭读取器时关闭连接（事务中的连接由提交或回滚关闭）；出错返回 null
         /// </summary>
         public SqlDataReader RunReader(string sSQL, string sTable, ref string sReturn)
         {
+            SqlCommand oCmd = null;
             try
             {
-                SqlCommand oCmd = NewCommand(sSQL);
-                return oCmd.ExecuteReader(CommandBehavior.CloseConnection);
+                oCmd = NewCommand(sSQL);
+                return oCmd.ExecuteReader(oCmd.Transaction == null ? CommandBehavior.CloseConnection : CommandBehavior.Default);
             }
             catch (Exception e)
             {
+                if (oCmd != null) EndCommand(oCmd);
                 sReturn = e.Message;
                 return null;
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using BLL;
@@ -84,6 +85,14 @@ namespace HXErp.Tests
             Assert.Equal(7, ClsPub.CreateBillID("7201", ref sReturn));
             Assert.Equal(1, ClsPub.CreateBillID("7202", ref sReturn));
             Assert.Equal(2, ClsPub.CreateBillID("7202", ref sReturn));
+            //两个客户端同时取号：号不重复
+            long[] lIDs = new long[60];
+            System.Threading.Tasks.Parallel.For(0, lIDs.Length, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 3 }, i =>
+            {
+                string sErr = "";
+                lIDs[i] = ClsPub.CreateBillID("7203", ref sErr);
+            });
+            Assert.Equal(Enumerable.Range(1, lIDs.Length).Select(i => (long)i), lIDs.OrderBy(l => l));
 
             Assert.True(oCtl.DeleteByCode("7201", "W2"));       //仓库不符：不删
             Assert.True(oCtl.HavBillCode("7201"));

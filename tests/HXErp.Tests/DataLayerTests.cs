@@ -88,6 +88,12 @@ namespace HXErp.Tests
                 Assert.True(r.Read());
                 Assert.Equal(data, (byte[])r["HFile"]);
             }
+            //事务中关闭读取器不关事务的连接：随后的语句和提交照常
+            oCn.BeginTran();
+            oCn.RunReader("select HFile from Xt_Accessories where HInterID=9901", "Xt_Accessories", ref sReturn).Close();
+            oCn.RunProc("delete from Xt_Accessories where HInterID=9901");
+            oCn.Commit();
+            Assert.Equal(0, oCn.RunProcReturn("select * from Xt_Accessories where HInterID=9901", "T").Tables[0].Rows.Count);
         }
 
         [Fact]
