@@ -138,9 +138,9 @@ namespace BLL
         /// <returns></returns>
         public bool LoadUpImage(long sHFileID, string sSafeFileName, string sPath)
         {
+            SqlConnection m_DbCon = new SqlConnection(_sqlConnection);
             try
             {
-                SqlConnection m_DbCon = new SqlConnection(_sqlConnection);
 
                 m_DbCon.Open();
                 byte[] buffer = FileToByteArray(sPath);
@@ -157,6 +157,7 @@ namespace BLL
             }
             catch (Exception err)
             {
+                m_DbCon.Close();
                 return false;
             }
             return true;
@@ -217,9 +218,9 @@ namespace BLL
         public bool LoadUpFile(long iFileID, int iMainType, string sPath,  int sSize, string sFileName,string sUpMan)
         {
 
+            SqlConnection m_DbCon = new SqlConnection(_sqlConnection);
             try
             {
-                SqlConnection m_DbCon = new SqlConnection(_sqlConnection);
                 m_DbCon.Open();
                 byte[] buffer = FileToByteArray(sPath);
 
@@ -239,6 +240,7 @@ namespace BLL
             }
             catch (Exception err)
             {
+                m_DbCon.Close();
                 return false;
             }
             return true;
@@ -249,9 +251,9 @@ namespace BLL
         public bool LoadUpFile2(long iFileID, string sPath, int sSize, string sFileName, string sUpMan, string ROperator, string LoadDate, int HBillStatus)
         {
 
+            SqlConnection m_DbCon = new SqlConnection(_sqlConnection);
             try
             {
-                SqlConnection m_DbCon = new SqlConnection(_sqlConnection);
                 m_DbCon.Open();
                 byte[] buffer = FileToByteArray(sPath);
                 string sSQL = "" + "  INSERT INTO  oa_PicBill (MainID,sPath,picsize,sFileName,pic,operator,ROperator,isread,Status,LoadDate,HBillStatus) VALUES ("
@@ -273,6 +275,7 @@ namespace BLL
             }
             catch (Exception err)
             {
+                m_DbCon.Close();
                 return false;
             }
             return true;
@@ -335,9 +338,9 @@ namespace BLL
         /// <returns></returns>
         public bool LoadUpFile3(long FFileSize, string PicName, string PicType, string PicPath,string LoadDate,string Remark,int  ParentID,string sLoadMan)
         {
+            SqlConnection m_DbCon = new SqlConnection(_sqlConnection);
             try
             {
-                SqlConnection m_DbCon = new SqlConnection(_sqlConnection);
 
                 m_DbCon.Open();
 
@@ -358,6 +361,7 @@ namespace BLL
             }
             catch (Exception err)
             {
+                m_DbCon.Close();
                 return false;
             }
             return true;
@@ -391,7 +395,12 @@ namespace BLL
             byte[] fileData = null;
             if (oReadr.Read())
             {
-                fileData = (byte[])oReadr[sFieldName];
+                fileData = oReadr[sFieldName] as byte[];
+            }
+            if (fileData == null)
+            {
+                oReadr.Close();
+                return false;
             }
 
             FileStream obStream;
@@ -412,7 +421,6 @@ namespace BLL
 
             //读入二进制文件
             string sReturn = "";
-            oCn.RunProc("Update  oa_PicBill set HBillStatus= 1 Where ID =" + HInterID.ToString(), ref ClsPub.sExeReturnInfo);
 
             SqlDataReader oReadr = oCn.RunReader("select Pic from oa_PicBill where ID=" + HInterID.ToString(), "oa_PicBill", ref sReturn);
             if (oReadr == null)
@@ -423,7 +431,12 @@ namespace BLL
             byte[] fileData = null;
             if (oReadr.Read())
             {
-                fileData = (byte[])oReadr[sFieldName];
+                fileData = oReadr[sFieldName] as byte[];
+            }
+            if (fileData == null)
+            {
+                oReadr.Close();
+                return false;
             }
 
             FileStream obStream;
@@ -432,6 +445,7 @@ namespace BLL
             obStream.Write(fileData, 0, fileData.Length);
             obStream.Close();
             oReadr.Close();
+            oCn.RunProc("Update  oa_PicBill set HBillStatus= 1 Where ID =" + HInterID.ToString(), ref ClsPub.sExeReturnInfo);
             return true;
         }
 
@@ -451,7 +465,12 @@ namespace BLL
             byte[] fileData = null;
             if (oReadr.Read())
             {
-                fileData = (byte[])oReadr[sFieldName];
+                fileData = oReadr[sFieldName] as byte[];
+            }
+            if (fileData == null)
+            {
+                oReadr.Close();
+                return false;
             }
 
             FileStream obStream;
@@ -476,7 +495,12 @@ namespace BLL
             byte[] fileData = null;
             if (oReadr.Read())
             {
-                fileData = (byte[])oReadr[sFieldName];
+                fileData = oReadr[sFieldName] as byte[];
+            }
+            if (fileData == null)
+            {
+                oReadr.Close();
+                return false;
             }
             FileStream obStream;
             FileInfo fl = new FileInfo(sFileName);
@@ -502,7 +526,12 @@ namespace BLL
             byte[] fileData = null;
             if (oReadr.Read())
             {
-                fileData = (byte[])oReadr[sFieldName];
+                fileData = oReadr[sFieldName] as byte[];
+            }
+            if (fileData == null)
+            {
+                oReadr.Close();
+                return false;
             }
 
             FileStream obStream;

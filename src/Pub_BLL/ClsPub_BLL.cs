@@ -284,7 +284,7 @@ namespace BLL
         public static void DataToExcel(DataGridView grdMain)
         {
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            saveFileDialog.Filter = "Excel(*.xls)|*.xls|Excel(*.xlsx)|*.xlsx";
+            saveFileDialog.Filter = "Excel(*.xls)|*.xls";
             saveFileDialog.FilterIndex = 0;
             saveFileDialog.RestoreDirectory = true;
             saveFileDialog.CreatePrompt = true;
@@ -343,6 +343,7 @@ namespace BLL
             catch (System.Exception e)
             {
                 MessageBox.Show(e.Message);
+                return;
             }
             finally
             {
@@ -361,7 +362,7 @@ namespace BLL
                 DataSet DSet;
 
                 long HMaterID = ClsPub.isLong(grdMain.Rows[iRow].Cells[HMaterIDCol].Value);
-                double HQty = ClsPub.isLong(grdMain.Rows[iRow].Cells[HQtyCol].Value);
+                double HQty = ClsPub.isDoule(grdMain.Rows[iRow].Cells[HQtyCol].Value);
 
                 DSet = oCon.RunProcReturn("exec h_p_Gy_GetMaterProPrice " + HMaterID.ToString() + "," + HSupID.ToString()
                     + ",'" + HDate.ToShortDateString()
@@ -390,7 +391,7 @@ namespace BLL
                 DataSet DSet;
 
                 long HMaterID = ClsPub.isLong(grdMain.Rows[iRow].Cells[HMaterIDCol].Value);
-                double HQty = ClsPub.isLong(grdMain.Rows[iRow].Cells[HQtyCol].Value);
+                double HQty = ClsPub.isDoule(grdMain.Rows[iRow].Cells[HQtyCol].Value);
 
                 DSet = oCon.RunProcReturn("exec h_p_Gy_GetMaterProPrice " + HMaterID.ToString() + "," + HSupID.ToString()
                     + ",'" + HDate.ToShortDateString()
@@ -418,7 +419,7 @@ namespace BLL
                 DataSet DSet;
 
                 long HMaterID = ClsPub.isLong(grdMain.Rows[iRow].Cells[HMaterIDCol].Value);
-                double HQty = ClsPub.isLong(grdMain.Rows[iRow].Cells[HQtyCol].Value);
+                double HQty = ClsPub.isDoule(grdMain.Rows[iRow].Cells[HQtyCol].Value);
 
                 DSet = oCon.RunProcReturn("exec h_p_Gy_GetMaterSelPrice " + HMaterID.ToString() + "," + HSupID.ToString()
                     + ",'" + HDate.ToShortDateString()
@@ -584,7 +585,7 @@ namespace BLL
             {
                 return;
             }
-            ClsGy_StockPlace_View oView = new ClsGy_StockPlace_View();
+            ClsIF_MouldStock_View oView = new ClsIF_MouldStock_View();
             if (oView.GetInfoByID(HMouldStockID) == true)
             {
                 for (int i = 0; i < grdMain.Rows.Count; i++)
@@ -722,6 +723,7 @@ namespace BLL
             catch (System.Exception e)
             {
                 MessageBox.Show(e.Message);
+                return;
             }
             finally
             {

@@ -191,7 +191,7 @@ namespace HXErp.Tests
                 Tuple.Create("IF_Warehouse", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridWarehouse_IF(id, g, 0, 1, 2, 3)), true),
                 Tuple.Create("Gy_DuSubsidyItem", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridDuSubsidyItem(id, g, 0, 1, 3, 2)), true),
                 Tuple.Create("Gy_DuSubsidyItem", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridDuSubsidyItem(id, g, 0, 1, 1, 3, 2)), false),
-                Tuple.Create("Gy_StockPlace", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridMouldStock(id, g, 0, 1, 2, 3)), true),
+                Tuple.Create("IF_MouldStock", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridMouldStock(id, g, 0, 1, 2, 3)), true),
                 Tuple.Create("IF_MouldStock", (Action<long, DataGridView>)((id, g) => ClsPub_BLL.SetGridMouldStock(id, g, 0, 1, 1, 2, 3)), false),
             };
             foreach (var o in oSetters)

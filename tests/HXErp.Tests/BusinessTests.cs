@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using BLL;
@@ -189,6 +190,9 @@ namespace HXErp.Tests
             File.Delete(sOut);
             Assert.True(oFile.CompressBackFile(sOut, "PO-71", "1101", oCn));
             Assert.Equal(data, File.ReadAllBytes(sOut));
+            Assert.False(oFile.WriteFile("", "HFile", sOut + "x", -1, oCn));        //没有附件：返回失败，不建文件
+            Assert.False(oFile.WriteFile("", "HFile", sOut + "x", "PO-72", "1101", oCn));
+            Assert.False(File.Exists(sOut + "x"));
 
             Assert.True(oFile.DeleteBill(lID, ref sReturn, oCn));
             Assert.Equal(0, Count("select * from Xt_FileList where HInterID=" + lID));
@@ -216,6 +220,13 @@ namespace HXErp.Tests
             Assert.True(oFile.WriteFile2("Pic", sOut + "2", lID, oCn));
             Assert.Equal(data, File.ReadAllBytes(sOut + "2"));
             Assert.Equal(1, Count("select * from oa_PicBill where HBillStatus=1 and ID=" + lID));
+            new ClsCN().RunProc("insert into oa_PicBill (MainID) values (72)");      //图纸内容为空：不下载，不标记已下载
+            lID = MaxID("ID", "oa_PicBill");
+            Assert.False(oFile.WriteFile2("Pic", sOut + "4", lID, oCn));
+            Assert.Equal(1, Count("select * from oa_PicBill where HBillStatus=0 and ID=" + lID));
+            Assert.False(oFile.WriteFile("FFile", sOut + "4", -1, oCn));
+            Assert.False(oFile.WriteFile3("FFile", sOut + "4", -1, oCn));
+            Assert.False(File.Exists(sOut + "4"));
 
             Assert.True(oFile.LoadUpFile3(data.Length, "c.bin", "bin", sIn, "2026-12-05", "", 0, "admin"));
             lID = MaxID("YF_PictureID", "oa_picturebill");
@@ -278,6 +289,9 @@ namespace HXErp.Tests
             oBase2.rpt_BeforePostRecord();
             Assert.Equal(2, oSub.Records.Rows.Count);
             Assert.Equal("子表", oSub.Records.Rows[1]["HTitle"]);
+            oBase2.array[0].Dr = dt.CreateDataReader();      //预览后再打印：再次取子报表记录
+            oBase2.rpt_FetchRecord();
+            Assert.Equal(4, oSub.Records.Rows.Count);
 
             ReportCls oCls = new ReportCls();
             oCls.Dt = dt; oCls.IsDate = true; oCls.FirstDate = new DateTime(2026, 12, 1); oCls.LastDate = new DateTime(2026, 12, 31);
@@ -298,6 +312,25 @@ namespace HXErp.Tests
             oCls.ReportPreview();
             oTimer.Stop();
             Assert.NotNull(oShown);
+        }
+
+        [Fact]
+        public void Grid_export_offers_only_the_xls_type_that_it_writes()
+        {
+            string sTypes = null;
+            Timer oTimer = new Timer { Interval = 100 };
+            oTimer.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Visible);
+                if (f == null) return;
+                oTimer.Stop();
+                sTypes = string.Join("|", f.Controls.OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDownList).SelectMany(c => c.Items.Cast<object>()));
+                f.Close();
+            };
+            oTimer.Start();
+            ClsPub_BLL.DataToExcel(new DataGridView());      //导出的是以制表符分隔的文本，只能存为 xls
+            Assert.Contains("Excel(*.xls)", sTypes);
+            Assert.DoesNotContain("xlsx", sTypes);
         }
     }
 }

@@ -32,6 +32,7 @@ namespace BLL
         public void MainReport(GridppReport Report, string FileName)
         {
             array = new List<subRpt>();
+            subRptIndex = 0;
             GRReport = Report;
             GRReport.LoadFromFile(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "report\\" + FileName + ".grf");
         }
@@ -47,6 +48,7 @@ namespace BLL
 
         public void rpt_FetchRecord()
         {
+            if (subRptIndex >= array.Count) subRptIndex = 0;   //预览后再打印时报表重新生成，子报表从头取
             _subRpt = array[subRptIndex];
             Utility.FillRecordToReport(_subRpt.Report, _subRpt.Dr);
             subRptIndex++;
