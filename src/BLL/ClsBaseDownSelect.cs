@@ -28,6 +28,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -51,6 +52,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -73,6 +75,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -95,6 +98,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -112,6 +116,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -134,6 +139,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -151,6 +157,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -173,6 +180,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -195,6 +203,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -217,6 +226,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -234,6 +244,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -256,6 +267,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -279,6 +291,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -298,6 +311,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -320,6 +334,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -338,6 +353,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -360,6 +376,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -381,6 +398,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -398,6 +416,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -420,6 +439,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -438,6 +458,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -460,6 +481,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -478,6 +500,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -500,6 +523,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -518,6 +542,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -540,6 +565,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -558,6 +584,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -580,6 +607,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -598,6 +626,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -620,6 +649,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -638,6 +668,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -660,6 +691,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -678,6 +710,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -700,6 +733,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -718,6 +752,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -740,6 +775,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -757,6 +793,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -781,6 +818,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -799,6 +837,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -821,6 +860,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -838,6 +878,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -860,6 +901,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -877,6 +919,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -889,7 +932,9 @@ namespace BLL
         {
             DAL.ClsGy_Currency_View d = new DAL.ClsGy_Currency_View();
 
-            if (d.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or  HNumber like '%" + SqlText(txt.Text) + "%' or HExchangeRate like '%" + SqlText(txt2.Text) + "%')", x, y))
+            //只按有字的框查询，空框的 like '%%' 会在 or 中匹配全部；都空时列出全部
+            string sWhere = (txt.Text == "" ? "" : " or HName like '%" + SqlText(txt.Text) + "%' or  HNumber like '%" + SqlText(txt.Text) + "%'") + (txt2.Text == "" ? "" : " or HExchangeRate like '%" + SqlText(txt2.Text) + "%'");
+            if (d.RefreshViewDownMenu(sWhere == "" ? "" : " and (" + sWhere.Substring(3) + ")", x, y))
             {
                 txt.Text = d.oModel.HName;
                 txt.Tag = d.oModel.HItemID.ToString();
@@ -900,6 +945,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -922,6 +968,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -944,6 +991,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -966,6 +1014,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -988,6 +1037,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -1010,6 +1060,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }
@@ -1032,6 +1083,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = System.Drawing.Color.Black;
             }
         }

@@ -21,6 +21,7 @@ namespace BLL
                 else
                 {
                     txt.Text = "";
+                    txt.Tag = "0";
                 }
             }
             if (sType.ToUpper() == "NAME")
@@ -33,6 +34,7 @@ namespace BLL
                 else
                 {
                     txt.Text = "";
+                    txt.Tag = "0";
                 }
             }
             if (sType.ToUpper() == "NUMBER")
@@ -45,6 +47,7 @@ namespace BLL
                 else
                 {
                     txt.Text = "";
+                    txt.Tag = "0";
                 }
             }
         }

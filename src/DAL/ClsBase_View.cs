@@ -76,6 +76,7 @@ namespace DAL
                 return false;
             FrmBaseSelect oFrm = bDown ? new FrmBaseDownMenu(ds.Tables[0], x, y) : new FrmBaseSelect(ds.Tables[0], ClsName);
             oFrm.ShowDialog();
+            oFrm.Dispose();     //oRow 是表中的行，窗口释放后仍可用
             if (oFrm.oRow == null)
                 return false;
             oModel = Fun_Fill<ClsBase_Model>(oFrm.oRow);

@@ -105,6 +105,37 @@ namespace HXErp.Tests
         }
 
         [Fact]
+        public void DropDown_searches_by_the_filled_boxes_only_and_a_miss_clears_the_ID()
+        {
+            Sql("delete from IF_Material", "delete from Gy_Currency",
+                "insert into IF_Material (HItemID,HNumber,HName,HModel) values (1,'01.001','螺丝','M3')",
+                "insert into IF_Material (HItemID,HNumber,HName) values (2,'02.001','垫片')",
+                "insert into Gy_Currency (HItemID,HNumber,HName,HExchangeRate) values (1,'USD','美元',6.5)",
+                "insert into Gy_Currency (HItemID,HNumber,HName,HExchangeRate) values (2,'HKD','港币',0.9)");
+            TextBox txtNumber = new TextBox { Text = "02" }, txtName = new TextBox(), txtModel = new TextBox(), txtUnit = new TextBox();
+            Pick(0);
+            ClsBaseDownSelect_InterFace.SetTextByMater(txtNumber, txtName, txtModel, txtUnit, 100, 100);
+            Assert.Equal(1, iListed);   //名称、型号框为空：只按代码查
+            Assert.Equal(new object[] { "02.001", "2", "垫片" }, new object[] { txtNumber.Text, txtNumber.Tag, txtName.Text });
+
+            TextBox txtCur = new TextBox { Text = "美" }, txtRate = new TextBox();
+            Pick(0);
+            ClsBaseDownSelect.SetTextByCurrency(txtCur, txtRate, 100, 100);
+            Assert.Equal(1, iListed);   //汇率框为空：只按名称、代码查
+            Pick(-1);   //未选：内码一并清空
+            ClsBaseDownSelect.SetTextByCurrency(txtCur, txtRate, 100, 100);
+            Assert.Equal(new object[] { "", "0" }, new object[] { txtCur.Text, txtCur.Tag });
+
+            TextBox txt = new TextBox { Text = "螺" };
+            Pick(0);
+            ClsBaseDownSelect_InterFace.SetTextByMater(txt, 100, 100);
+            Assert.Equal("1", txt.Tag);
+            Pick(-1);
+            ClsBaseDownSelect_InterFace.SetTextByMater(txt, 100, 100);
+            Assert.Equal(new object[] { "", "0" }, new object[] { txt.Text, txt.Tag });
+        }
+
+        [Fact]
         public void Dialog_pick_fills_the_grid_row_over_the_narrowed_set_else_clears()
         {
             Sql("delete from K3_Material", "delete from K3_Unit", "delete from K3_StockPlace", "delete from K3_MaterGroup", "delete from K3_Currency",
@@ -169,6 +200,7 @@ namespace HXErp.Tests
                 Assert.Equal(new object[] { "广东", "7" }, new object[] { txt.Text, txt.Tag });
                 ClsBaseShow.ShowTextByAreaSet(txt, oMissing, sType);
                 Assert.Equal("", txt.Text);
+                Assert.Equal("0", txt.Tag);   //找不到：内码一并清空
                 DataGridView grd = Grid(4, 1);
                 ClsBaseShow.ShowGridByAreaSet(grd, 0, 1, 2, 3, oFound, sType);
                 Assert.Equal(new object[] { null, "7", "GD", "广东" }, Row(grd, 0));

@@ -36,7 +36,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; 
+                txt.Text = ""; txt.Tag = "0";
                 txt2.Text = ""; txt3.Text = ""; txt.ForeColor = Color.Black;
             }
         }
@@ -95,7 +95,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -113,7 +113,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -131,7 +131,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -149,7 +149,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
 
@@ -168,7 +168,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -186,7 +186,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -204,7 +204,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -222,7 +222,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -240,7 +240,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -258,7 +258,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
 
@@ -277,7 +277,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -295,7 +295,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -313,7 +313,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -331,7 +331,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
 
@@ -350,7 +350,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -368,7 +368,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
 
@@ -387,7 +387,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -405,7 +405,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -423,7 +423,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -441,7 +441,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -459,7 +459,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -477,7 +477,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -495,7 +495,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -513,7 +513,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -531,7 +531,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -549,7 +549,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -567,7 +567,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -585,7 +585,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         /// <summary>
@@ -603,7 +603,7 @@ namespace BLL
             }
             else
             {
-                txt.Text = ""; txt.ForeColor = Color.Black;
+                txt.Text = ""; txt.Tag = "0"; txt.ForeColor = Color.Black;
             }
         }
         #endregion

@@ -23,6 +23,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -40,6 +41,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -62,6 +64,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt2.Text = "";
                 txt3.Text = "";
                 txt.ForeColor = Color.Black;
@@ -72,7 +75,9 @@ namespace BLL
         {
             DAL.ClsIF_Material_View oView = new DAL.ClsIF_Material_View();
             DAL.ClsIF_Unit_View oViewUnit = new DAL.ClsIF_Unit_View();
-            if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txtName.Text) + "%' or HNumber like '%" + SqlText(txtNumber.Text) + "%'  or HModel like '%" + SqlText(txtModel.Text) + "%' )", x, y))
+            //只按有字的框查询，空框的 like '%%' 会在 or 中匹配全部；都空时列出全部
+            string sWhere = (txtName.Text == "" ? "" : " or HName like '%" + SqlText(txtName.Text) + "%'") + (txtNumber.Text == "" ? "" : " or HNumber like '%" + SqlText(txtNumber.Text) + "%'") + (txtModel.Text == "" ? "" : " or HModel like '%" + SqlText(txtModel.Text) + "%'");
+            if (oView.RefreshViewDownMenu(sWhere == "" ? "" : " and (" + sWhere.Substring(3) + " )", x, y))
             {
                 if (oView.GetInfoByID(oView.oModel.HItemID))
                 {
@@ -129,6 +134,7 @@ namespace BLL
             {
                 
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -146,6 +152,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -163,6 +170,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -180,6 +188,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -197,6 +206,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -214,6 +224,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -231,6 +242,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -248,6 +260,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -265,6 +278,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -282,6 +296,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -299,6 +314,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -316,6 +332,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -333,6 +350,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -350,6 +368,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -367,6 +386,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -384,6 +404,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -401,6 +422,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -418,6 +440,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -435,6 +458,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
@@ -452,6 +476,7 @@ namespace BLL
             else
             {
                 txt.Text = "";
+                txt.Tag = "0";
                 txt.ForeColor = Color.Black;
             }
         }
