@@ -53,6 +53,7 @@ namespace BLL
             {
                 oFrm.sDlgWhere = sWhere;
                 oFrm.ViewName = ViewName;
+                oFrm.OKTag = 0;
                 oFrm.ShowDialog();
                 oBillSelectColl.Clear();
                 Col_hmaterid = oFrm.Fun_GetCol("hmaterid");
@@ -84,7 +85,7 @@ namespace BLL
             {
                 sMessage = err.Message;
             }
-            return true;
+            return false;
         }
 
         public bool Refresh()
@@ -95,6 +96,7 @@ namespace BLL
             try
             {
                 oFrm.ViewName = ViewName;
+                oFrm.OKTag = 0;
                 oFrm.ShowDialog();
                 oBillSelectColl.Clear();
                 Col_hmaterid = oFrm.Fun_GetCol("hmaterid");
@@ -126,7 +128,7 @@ namespace BLL
             {
                 sMessage = err.Message;
             }
-            return true;
+            return false;
         }
     }
 }

@@ -111,8 +111,10 @@ namespace HXErp.Tests
             Assert.Equal(2112.5, ClsPub.isDoule(grdSum.Rows[0].Cells[iQty].Value));
             Assert.Null(grdSum.Rows[0].Cells[Xt_BaseBillFun.Fun_GetCol("物料代码", f.grdMain)].Value);
 
+            ClickNode(f, "T4000");
             Click(f, "ck");
             Assert.Equal("仓库资料", tv.Nodes[0].Text);
+            Assert.Equal(3, f.grdMain.RowCount);
             ClickNode(f, "T4012");
             Assert.Equal(new[] { "I4B" }, Col(f.grdMain, "仓库代码"));
             Assert.Equal(12, ClsPub.isDoule(grdSum.Rows[0].Cells[iQty].Value));
@@ -194,6 +196,9 @@ namespace HXErp.Tests
         public void Material_warehouse_list_refuses_rows_of_different_primary_column_then_confirms()
         {
             KF_ICInventoryList f = Show(new KF_ICInventoryList());
+            ClickNode(f, "T4000");
+            Click(f, "ck");
+            Assert.Equal(3, f.grdMain.RowCount);
             Select(f.grdMain, 0, 2);
             Click(f, "fh");
             Assert.Equal(ClsPub.Enum_OKTag.OK, f.OKTag);
@@ -221,8 +226,10 @@ namespace HXErp.Tests
             TreeView tv = (TreeView)f.Controls.Find("tv", true)[0];
             Assert.Equal("模具资料", tv.Nodes[0].Text);
             Assert.Equal(new[] { "I4M" }, Col(f.grdMain, "模具代码"));
+            ClickNode(f, "T4021");
             Click(f, "ck");
             Assert.Equal("仓位资料", tv.Nodes[0].Text);
+            Assert.Equal(new[] { "I4S" }, Col(f.grdMain, "模具仓位代码"));
             ClickNode(f, "T4031");
             Assert.Equal(new[] { "I4S" }, Col(f.grdMain, "模具仓位代码"));
             Select(f.grdMain, 0);
@@ -249,6 +256,9 @@ namespace HXErp.Tests
             BillSelect o = oSel.oBillSelectColl.Single();
             Assert.Equal(new object[] { 4001L, 4011L, 7L, "B01", "即时库存", "JSKC" },
                 new object[] { o.BillMainID, o.BillSubID, o.SPID, o.BatchNo, o.BillTitle, o.BillType });
+            // 再次打开后退出：不算选中
+            Answer<KF_ICInventoryList_K3>(f => Click(f, "tc"));
+            Assert.False(oSel.Refresh());
 
             Cls_S_KF_ICInventoryList_K3 oSel2 = new Cls_S_KF_ICInventoryList_K3();
             KF_ICInventoryList_K3 oFrm = null;

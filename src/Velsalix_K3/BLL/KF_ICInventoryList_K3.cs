@@ -538,6 +538,7 @@ namespace BLL
         private void cx_Click(object sender, EventArgs e)
         {
 
+            frmCondition.Dispose();
             frmCondition = new DBUtility.frmBillQueryCondition_New();
             frmCondition.Tag = "";
             frmCondition.ViewName = ViewName;
@@ -716,6 +717,7 @@ namespace BLL
             try
             {
                 tv.Nodes.Clear();
+                CurNode = new TreeNode();
                 tv.ImageList = this.imageList1;
                 TreeNode Node_H;
                 Node_H = tv.Nodes.Add("T0", sTempName, 0, 1);

@@ -69,6 +69,7 @@ using DAL;
         }
         private void cx_Click(object sender, EventArgs e)
         {
+            frmCondition.Dispose();
             frmCondition = new DBUtility.frmBillQueryCondition_New();
             frmCondition.Tag = "";
             frmCondition.ViewName = ViewName;
@@ -221,6 +222,7 @@ using DAL;
             try
             {
                 tv.Nodes.Clear();
+                CurNode = new TreeNode();
                 tv.ImageList = imageList1;
                 TreeNode oNode = tv.Nodes.Add("T0", strName, 0, 1);
                 LoadAllNodes(oNode);

@@ -34,6 +34,7 @@ namespace BLL
 			try
 			{
 				oFrm.sDlgWhere=sWhere;
+				oFrm.OKTag=0;
 				oFrm.ShowDialog();
 				oBillSelectColl.Clear();
 				int iCol_mainid;
@@ -64,7 +65,7 @@ namespace BLL
 			catch(Exception ex)
 			{
 				sError=ex.Message;
-				return true;
+				return false;
 			}
 		}
 		public bool Refresh()
@@ -73,6 +74,7 @@ namespace BLL
 			
 			try
 			{
+				oFrm.OKTag=0;
 				oFrm.ShowDialog();
 				oBillSelectColl.Clear();
 				int iCol_mainid;
@@ -103,7 +105,7 @@ namespace BLL
 			catch(Exception ex)
 			{
 				sError=ex.Message;
-				return true;
+				return false;
 			}
 		}
 	}

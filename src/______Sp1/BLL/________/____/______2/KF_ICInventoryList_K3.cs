@@ -87,6 +87,7 @@ namespace BLL
         }
         private void cx_Click(object sender, EventArgs e)
         {
+            frmCondition.Dispose();
             frmCondition = new frmBillQueryCondition_New();
             frmCondition.Tag = "";
             frmCondition.ViewName = ViewName;
@@ -309,6 +310,7 @@ namespace BLL
             try
             {
                 tv.Nodes.Clear();
+                CurNode = new TreeNode();
 
                 tv.ImageList = imageList1;
                 //主菜单父节点
