@@ -76,7 +76,7 @@ namespace HXErp.Tests
 
             Pick(0);
             ClsBaseDownSelect_K3.SetTextByMater_K3(txtNumber, txtName, txtModel, txtUnit, 100, 100);
-            Assert.Equal(3, iListed);   //代码、型号框为空即都匹配；停用的不列出
+            Assert.Equal(2, iListed);   //代码、型号框为空：只按名称查；停用的不列出
             Assert.Equal(new object[] { "01.001", "1", "螺丝", "M3", "个", "3" }, new object[] { txtNumber.Text, txtNumber.Tag, txtName.Text, txtModel.Text, txtUnit.Text, txtUnit.Tag });
             Assert.Equal(Color.Blue, txtNumber.ForeColor);
 

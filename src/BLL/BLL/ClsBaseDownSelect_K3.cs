@@ -47,7 +47,9 @@ namespace BLL
         {
             DAL.ClsK3_Material_View oView = new DAL.ClsK3_Material_View();
             DAL.ClsK3_Unit_View Uview = new DAL.ClsK3_Unit_View();
-            if (oView.RefreshViewDownMenu(" and ( HName like '%" + SafeText(txtName.Text) + "%' or HNumber like '%" + SafeText(txtNumber.Text) + "%'  or HModel like '%" + SafeText(txtModel.Text) + "%' )", x, y))
+            //只按有字的框查询，空框的 like '%%' 会在 or 中匹配全部；都空时列出全部
+            string sWhere = (txtName.Text == "" ? "" : " or HName like '%" + SafeText(txtName.Text) + "%'") + (txtNumber.Text == "" ? "" : " or HNumber like '%" + SafeText(txtNumber.Text) + "%'") + (txtModel.Text == "" ? "" : " or HModel like '%" + SafeText(txtModel.Text) + "%'");
+            if (oView.RefreshViewDownMenu(sWhere == "" ? "" : " and (" + sWhere.Substring(3) + " )", x, y))
             {
                 if (oView.GetInfoByID(oView.oModel.HItemID))
                 {
