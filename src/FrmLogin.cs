@@ -413,8 +413,6 @@ namespace BLL
 			if (ds.Tables[0].Rows.Count>0)
 			{
 				ClsPub.CurUserID=ds.Tables[0].Rows[0]["Czybm"].ToString();
-				Close();
-				isOk=true;
 			}
 			else
 			{
@@ -498,6 +496,7 @@ namespace BLL
 				ClsIni si =new ClsIni(); 
                 UserName = ClsIni.ReadIni("UserInfo", "UserName", ClsPub.AppPath + "/HXERP.ini");
                 string[] UserNames=UserName.Split(',');
+                cmbUser.Items.Clear();
                 foreach (string s in UserNames)
                 {
                     cmbUser.Items.Add(s); 
@@ -529,7 +528,11 @@ namespace BLL
 			//用户设置
 			ClsUser sCzyzl = new ClsUser();
 			ds =sCzyzl.CheckCzymc(cmbUser.Text.Trim(),ClsPub.StrToPsd(txtPsd.Text.Trim()));
-
+			if (ds==null)
+			{
+				MessageBox.Show("选择的帐套不存在！","提示");
+				return;
+			}
 			
 			if (ds.Tables[0].Rows.Count>0)
 			{

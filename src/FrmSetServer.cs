@@ -63,7 +63,11 @@ namespace BLL
             {
                 for (int j = 0; j < 3; j++)
                 {
-                    ClsIni.WriteIni(sSections[i], sKeys[j], txtValues[i, j].Text.Trim(), ClsPub.AppPath + "/HXErp.ini");
+                    if (!ClsIni.WriteIni(sSections[i], sKeys[j], txtValues[i, j].Text.Trim(), ClsPub.AppPath + "/HXErp.ini"))
+                    {
+                        MessageBox.Show("保存失败！原因：" + ClsPub.sExeReturnInfo, "提示");
+                        return;
+                    }
                 }
             }
             this.Close();

@@ -80,8 +80,9 @@ namespace Pub_Class
                 File.WriteAllLines(sPath, lines.ToArray(), new UTF8Encoding(false));
                 return true;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                ClsPub.sExeReturnInfo = e.Message;
                 return false;
             }
         }

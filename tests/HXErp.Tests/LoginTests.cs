@@ -246,6 +246,35 @@ namespace HXErp.Tests
         }
 
         [Fact]
+        public void Change_password_when_the_user_check_fails_is_told()
+        {
+            FrmLogin oFrm = new FrmLogin();
+            try
+            {
+                Drive(() => oFrm.ShowDialog(),
+                    () =>
+                    {
+                        if (!Checked(oFrm)) return false;
+                        ClsIni.WriteIni("Erp", "DataBase", "无此库", Ini);
+                        Click(F<Label>(oFrm, "lblChangePsd"));
+                        return true;
+                    },
+                    () =>
+                    {
+                        if (lstMsg.Count == 0) return false;
+                        oFrm.Close();
+                        return true;
+                    });
+            }
+            finally
+            {
+                ClsIni.WriteIni("Erp", "DataBase", "HXErp", Ini);
+            }
+            Assert.Equal(new[] { "选择的帐套不存在！" }, lstMsg);
+            Assert.Null(Open<FrmChangePsd>());
+        }
+
+        [Fact]
         public void Set_server_saves_the_connections_and_the_server_is_checked_again()
         {
             FrmLogin oFrm = new FrmLogin();

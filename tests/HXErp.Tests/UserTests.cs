@@ -178,6 +178,49 @@ namespace HXErp.Tests
         }
 
         [Fact]
+        public void Role_or_user_edit_that_fails_keeps_the_old_members()
+        {
+            oCn.RunProc("insert into Gy_Czygl (Czybm,Czymc,Czmm) values ('f1','丁','')");
+            oCn.RunProc("insert into Gy_Czygl (Czybm,Czymc,Czmm) values ('f2','戊','')");
+            oCn.RunProc("insert into System_UserGroup (GroupName,HLev,Explain) values ('失败组','','')");
+            oCn.RunProc("insert into System_UserGroup (GroupName,HLev,Explain) values ('戊组','','')");
+            long lID = ClsPub.isLong(Rows("select GroupID from System_UserGroup where GroupName='失败组'").Rows[0][0]);
+            long lID2 = ClsPub.isLong(Rows("select GroupID from System_UserGroup where GroupName='戊组'").Rows[0][0]);
+            oCn.RunProc("insert into System_UserGroupInfo (GroupId,UserId) values (" + lID + ",'f1')");
+            oCn.RunProc("insert into System_UserGroupInfo (GroupId,UserId) values (" + lID2 + ",'f2')");
+            //服务器拒绝 f2 进第二个角色：成员的插入失败
+            oCn.RunProc("create unique index ix_f2 on System_UserGroupInfo (UserId) where UserId='f2'");
+            List<string> sTexts = new List<string>();
+            try
+            {
+                Xt_UserGroup f = (Xt_UserGroup)Open(new Xt_UserGroup { InputMode = ClsPub.Enum_InputMode.Update, HGroupID = lID });
+                Ctl<TextBox>(f, "txtGroup").Text = "失败组改";
+                Pick(Ctl<ListBox>(f, "LbNo"), "f2-");
+                Ctl<Button>(f, "cmdLeft").PerformClick();
+                Answer(sTexts, Close);
+                Ctl<Button>(f, "cmdOK").PerformClick();
+                Assert.Equal("", Ctl<Label>(f, "lblError").Text);
+                f.Close();
+                Xt_UserNew u = (Xt_UserNew)Open(new Xt_UserNew { InputMode = ClsPub.Enum_InputMode.Update, Czybm = "f2" });
+                Pick(Ctl<ListBox>(u, "LbNo"), lID + "-");
+                Ctl<Button>(u, "cmdLeft").PerformClick();
+                Answer(sTexts, Close);
+                Ctl<Button>(u, "cmdOK").PerformClick();
+                Assert.Equal("", Ctl<Label>(u, "lblError").Text);
+                u.Close();
+            }
+            finally
+            {
+                oCn.RunProc("drop index ix_f2");
+            }
+            Assert.Equal(2, sTexts.Count);
+            Assert.StartsWith("修改失败！", sTexts[0]);
+            Assert.Equal("失败组", Rows("select GroupName from System_UserGroup where GroupID=" + lID).Rows[0][0]);
+            Assert.Equal("f1", Rows("select UserId from System_UserGroupInfo where GroupId=" + lID).Rows[0][0]);
+            Assert.Equal(lID2, ClsPub.isLong(Rows("select GroupId from System_UserGroupInfo where UserId='f2'").Rows[0][0]));
+        }
+
+        [Fact]
         public void New_user_is_saved_with_password_employee_K3_user_and_roles()
         {
             oCn.RunProc("insert into K3_Employee (HItemID,HNumber,HName) values (501,'E501','张三')");
@@ -319,6 +362,11 @@ namespace HXErp.Tests
             f = (Gy_GridView_Hide)Open(new Gy_GridView_Hide { oGrd = Grid(), KeyItem = "网格测试" });
             grdMain = Ctl<DataGridView>(f, "grdMain");
             Pump(() => grdMain.RowCount > 0);
+            Assert.Equal(new[] { "物料代码|0|左对齐", "数量|1|左对齐", "单价|1|右对齐" }, Layout(grdMain));
+            //再次显示：行不重复
+            System.Windows.Forms.Timer timer1 = Ctl<System.Windows.Forms.Timer>(f, "timer1");
+            timer1.Enabled = true;
+            Pump(() => !timer1.Enabled);
             Assert.Equal(new[] { "物料代码|0|左对齐", "数量|1|左对齐", "单价|1|右对齐" }, Layout(grdMain));
             Ctl<ToolStripButton>(f, "sc").PerformClick();
             Assert.Equal("0", Layout(grdMain)[1].Split('|')[1]);

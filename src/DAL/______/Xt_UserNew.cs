@@ -592,6 +592,7 @@ namespace BLL
 				txtCzyyz.Text = "";
 				txtExplain.Text = "";
 				txtHEmpID.Text = "";
+				txtHK3UserID.Text = "";
 
 				cmdAllRight.PerformClick();
 			}
@@ -717,49 +718,71 @@ namespace BLL
 			if (Sub_AllowSave() == false) return;
 			if (InputMode ==ClsPub.Enum_InputMode.Add )
 			{
-				oConn.RunProc("insert into  Gy_Czygl (Czybm,Czymc,Czmm,Explain,HempID,HK3UserID)values ('"+
-					SqlStr(txtCzybm.Text.ToString()) + "','" +
-					SqlStr(txtCzymc.Text.ToString()) + "','" + 
-					SqlStr(ClsPub.StrToPsd(txtCzymm.Text.ToString())) + "','" +
-					SqlStr(txtExplain.Text.ToString())+"'," +
-					ClsPub.isLong(txtHEmpID.Tag) + "," + 
-					ClsPub.isLong(txtHK3UserID.Tag) + ")"
-				);
-									
-				oDataSet=oConn.RunProcReturn("Select * from  Gy_Czygl where Czybm='"+SqlStr(txtCzybm.Text.ToString())+"'","Gy_Czygl");
-				
-				if( oDataSet==null ||oDataSet.Tables[0].Rows.Count==0)
-				{MessageBox.Show("新增失败！","提示"); return; }
-
-				Czybm=oDataSet.Tables[0].Rows[0]["Czybm"].ToString();
-
-				oConn.RunProc("delete from  System_UserGroupInfo where UserId='" + SqlStr(Czybm.ToString())+"'");
-
-				for (int i=0;i<=LbYes.Items.Count-1;i++)
+				try
 				{
-					oConn.RunProc("insert into  System_UserGroupInfo (GroupId,UserId) values (" + 
-						ClsPub.isLong(Get_Code(LbYes.Items[i].ToString()))+",'" +
-						SqlStr(Czybm.ToString())+"')");
-				}			
+					oConn.BeginTran();
+					oConn.RunProc("insert into  Gy_Czygl (Czybm,Czymc,Czmm,Explain,HempID,HK3UserID)values ('"+
+						SqlStr(txtCzybm.Text.ToString()) + "','" +
+						SqlStr(txtCzymc.Text.ToString()) + "','" + 
+						SqlStr(ClsPub.StrToPsd(txtCzymm.Text.ToString())) + "','" +
+						SqlStr(txtExplain.Text.ToString())+"'," +
+						ClsPub.isLong(txtHEmpID.Tag) + "," + 
+						ClsPub.isLong(txtHK3UserID.Tag) + ")"
+					);
+									
+					oDataSet=oConn.RunProcReturn("Select * from  Gy_Czygl where Czybm='"+SqlStr(txtCzybm.Text.ToString())+"'","Gy_Czygl");
+				
+					if( oDataSet==null ||oDataSet.Tables[0].Rows.Count==0)
+					{oConn.RollBack(); MessageBox.Show("新增失败！","提示"); return; }
+
+					Czybm=oDataSet.Tables[0].Rows[0]["Czybm"].ToString();
+
+					oConn.RunProc("delete from  System_UserGroupInfo where UserId='" + SqlStr(Czybm.ToString())+"'");
+
+					for (int i=0;i<=LbYes.Items.Count-1;i++)
+					{
+						oConn.RunProc("insert into  System_UserGroupInfo (GroupId,UserId) values (" + 
+							ClsPub.isLong(Get_Code(LbYes.Items[i].ToString()))+",'" +
+							SqlStr(Czybm.ToString())+"')");
+					}			
+					oConn.Commit();
+				}
+				catch (Exception Ex)
+				{
+					oConn.RollBack();
+					MessageBox.Show("新增失败！原因：" + Ex.Message, "提示");
+					return;
+				}
 
 				lblError.Text = "* 新增成功！";
 				Init();
 			}
 			else
 			{
-				oConn.RunProc( "update  Gy_Czygl set Czymc='" + SqlStr(txtCzymc.Text.ToString()) + "'," + 
-					"Explain='" + SqlStr(txtExplain.Text.ToString()) + "'," +
-					"HEmpID=" + ClsPub.isLong(txtHEmpID.Tag) + "," +
-					"HK3UserID=" + ClsPub.isLong(txtHK3UserID.Tag) + " " +
-					"where Czybm='"+SqlStr(Czybm)+"'");
-
-				oConn.RunProc("delete from  System_UserGroupInfo where UserId='" + SqlStr(Czybm) + "'");
-				for (int i=0;i<=LbYes.Items.Count-1;i++)
+				try
 				{
-					oConn.RunProc("insert into  System_UserGroupInfo (GroupId,UserId) values (" +
-						ClsPub.isLong(Get_Code(LbYes.Items[i].ToString())) + ",'" +
-						SqlStr(Czybm) + "')");
-				}			
+					oConn.BeginTran();
+					oConn.RunProc( "update  Gy_Czygl set Czymc='" + SqlStr(txtCzymc.Text.ToString()) + "'," + 
+						"Explain='" + SqlStr(txtExplain.Text.ToString()) + "'," +
+						"HEmpID=" + ClsPub.isLong(txtHEmpID.Tag) + "," +
+						"HK3UserID=" + ClsPub.isLong(txtHK3UserID.Tag) + " " +
+						"where Czybm='"+SqlStr(Czybm)+"'");
+
+					oConn.RunProc("delete from  System_UserGroupInfo where UserId='" + SqlStr(Czybm) + "'");
+					for (int i=0;i<=LbYes.Items.Count-1;i++)
+					{
+						oConn.RunProc("insert into  System_UserGroupInfo (GroupId,UserId) values (" +
+							ClsPub.isLong(Get_Code(LbYes.Items[i].ToString())) + ",'" +
+							SqlStr(Czybm) + "')");
+					}			
+					oConn.Commit();
+				}
+				catch (Exception Ex)
+				{
+					oConn.RollBack();
+					MessageBox.Show("修改失败！原因：" + Ex.Message, "提示");
+					return;
+				}
 				lblError.Text = "* 修改成功！";
 			}
 		}
@@ -794,6 +817,11 @@ namespace BLL
 	
 				oDataSet = oConn.RunProcReturn("select * from  Gy_Czygl where Czybm='" + SqlStr(txtCzybm.Text.ToString()) + "'","Gy_Czygl");
 				oDataSet1 = oConn.RunProcReturn("select * from  Gy_Czygl where Czymc='" + SqlStr(txtCzymc.Text.ToString()) + "'","Gy_Czygl");
+				if (oDataSet == null || oDataSet1 == null)
+				{
+					MessageBox.Show("新增失败！","提示");
+					return false;
+				}
 				if ( oDataSet .Tables[0].Rows.Count != 0 )
 				{
 					lblError.Text = "* 编码重复！";						

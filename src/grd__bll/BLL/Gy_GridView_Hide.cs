@@ -223,6 +223,7 @@ namespace BLL
             char d = System.Convert.ToChar("|");
             
        string s =ClsPub.Fun_GetGridStrByModName(this.KeyItem);
+       grdMain.Rows.Clear();//再次显示时重建各行
        for (i = 0; i <= oGrd.ColumnCount - 1; i++)
         {
             if (oGrd.Columns[i].HeaderText.Trim() !="" && oGrd.Columns[i].HeaderText.Substring(0,1).ToLower() !="h" )

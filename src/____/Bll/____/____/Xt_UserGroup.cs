@@ -194,21 +194,33 @@ namespace BLL
 			
             if(this.InputMode==ClsPub.Enum_InputMode.Add)
             {
-                Cn.RunProc("insert into  System_UserGroup (GroupName,HLev,Explain) values ('" + this.txtGroup.Text.ToString().Replace("'", "''") + "','" +  this.cmbHLev.Text.ToString().Replace("'", "''") +"','" +  this.txtExplain.Text.ToString().Replace("'", "''") + "')");  
-		 
-                DS=Cn.RunProcReturn("Select * from  System_UserGroup where GroupName='" + this.txtGroup.Text.ToString().Replace("'", "''") + "'","System_UserGroup");
-                if(DS==null || DS.Tables[0].Rows.Count==0)
+                try
                 {
-                    MessageBox.Show("新增失败！","提示");
+                    Cn.BeginTran();
+                    Cn.RunProc("insert into  System_UserGroup (GroupName,HLev,Explain) values ('" + this.txtGroup.Text.ToString().Replace("'", "''") + "','" +  this.cmbHLev.Text.ToString().Replace("'", "''") +"','" +  this.txtExplain.Text.ToString().Replace("'", "''") + "')");  
+		 
+                    DS=Cn.RunProcReturn("Select * from  System_UserGroup where GroupName='" + this.txtGroup.Text.ToString().Replace("'", "''") + "'","System_UserGroup");
+                    if(DS==null || DS.Tables[0].Rows.Count==0)
+                    {
+                        Cn.RollBack();
+                        MessageBox.Show("新增失败！","提示");
+                        return;
+                    }
+                    this.HGroupID=ClsPub.isLong(DS.Tables[0].Rows[0]["GroupID"]);
+                    Cn.RunProc("delete from  System_UserGroupInfo where GroupId=" + this.HGroupID.ToString());
+                    for (int i = 0; i <= this.LbYes.Items.Count - 1; i++)
+                    {
+                        Cn.RunProc("insert into  System_UserGroupInfo (GroupId,UserId) values (" + this.HGroupID.ToString() + ",'" + Get_Code(this.LbYes.Items[i].ToString()).Replace("'", "''") + "')");  
+                        
+                    }           
+                    Cn.Commit();
+                }
+                catch (Exception err)
+                {
+                    Cn.RollBack();
+                    MessageBox.Show("新增失败！原因：" + err.Message, "提示");
                     return;
                 }
-                this.HGroupID=ClsPub.isLong(DS.Tables[0].Rows[0]["GroupID"]);
-                Cn.RunProc("delete from  System_UserGroupInfo where GroupId=" + this.HGroupID.ToString());
-                for (int i = 0; i <= this.LbYes.Items.Count - 1; i++)
-                {
-                    Cn.RunProc("insert into  System_UserGroupInfo (GroupId,UserId) values (" + this.HGroupID.ToString() + ",'" + Get_Code(this.LbYes.Items[i].ToString()).Replace("'", "''") + "')");  
-                    
-                }           
                 this.lblError.Text = "* 新增成功！";
 
 
@@ -216,12 +228,23 @@ namespace BLL
 			}
 			else
 			{
-                Cn.RunProc("update  System_UserGroup set GroupName='" + this.txtGroup.Text.ToString().Replace("'", "''") + "',HLev='" + this.cmbHLev.Text.ToString().Replace("'", "''") + "',Explain='" + this.txtExplain.Text.ToString().Replace("'", "''") + "' where GroupId=" + this.HGroupID.ToString());
-                Cn.RunProc("delete from  System_UserGroupInfo where GroupId=" + this.HGroupID.ToString());
-                for (int i = 0; i <= this.LbYes.Items.Count - 1; i++)
+                try
                 {
-                    Cn.RunProc("insert into  System_UserGroupInfo (GroupId,UserId) values (" + this.HGroupID.ToString() + ",'" + Get_Code(this.LbYes.Items[i].ToString()).Replace("'", "''") + "')");
+                    Cn.BeginTran();
+                    Cn.RunProc("update  System_UserGroup set GroupName='" + this.txtGroup.Text.ToString().Replace("'", "''") + "',HLev='" + this.cmbHLev.Text.ToString().Replace("'", "''") + "',Explain='" + this.txtExplain.Text.ToString().Replace("'", "''") + "' where GroupId=" + this.HGroupID.ToString());
+                    Cn.RunProc("delete from  System_UserGroupInfo where GroupId=" + this.HGroupID.ToString());
+                    for (int i = 0; i <= this.LbYes.Items.Count - 1; i++)
+                    {
+                        Cn.RunProc("insert into  System_UserGroupInfo (GroupId,UserId) values (" + this.HGroupID.ToString() + ",'" + Get_Code(this.LbYes.Items[i].ToString()).Replace("'", "''") + "')");
 
+                    }
+                    Cn.Commit();
+                }
+                catch (Exception err)
+                {
+                    Cn.RollBack();
+                    MessageBox.Show("修改失败！原因：" + err.Message, "提示");
+                    return;
                 }
                
                 this.lblError.Text="* 修改成功！";
@@ -243,6 +266,11 @@ namespace BLL
                 DataSet DS=new DataSet();
                 ClsCN Cn=new ClsCN();
                 DS=Cn.RunProcReturn("select * from  System_UserGroup where GroupName='" + this.txtGroup.Text.ToString().Replace("'", "''") + "'","System_UserGroup");
+                if(DS==null)
+                {
+                    MessageBox.Show("新增失败！","提示");
+                    return false;
+                }
                 if(DS.Tables[0].Rows.Count !=0)
                 {
                     this.lblError.Text="* 组名重复！";
