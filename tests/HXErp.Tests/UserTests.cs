@@ -385,6 +385,11 @@ namespace HXErp.Tests
             Pump(() => grdMain.RowCount > 0);
             Assert.Equal("", ClsPub.sExeReturnInfo);
             Assert.Equal(new[] { "物料代码|1|居中", "数量|0|", "单价|0|右对齐" }, Layout(grdMain));
+            //再次显示：行不重复
+            System.Windows.Forms.Timer timer1 = Ctl<System.Windows.Forms.Timer>(f, "timer1");
+            timer1.Enabled = true;
+            Pump(() => !timer1.Enabled);
+            Assert.Equal(new[] { "物料代码|1|居中", "数量|0|", "单价|0|右对齐" }, Layout(grdMain));
             Assert.False(grdMain.Rows[0].Cells[2].ReadOnly);
             grdMain.Rows[1].Cells[2].Value = true;
             grdMain.Rows[1].Cells[3].Value = "左对齐";

@@ -725,6 +725,7 @@ namespace BLL
             char xgfg = Convert.ToChar("|");//同行中之间分隔符
 
             string sHid = ClsIni.ReadIni("GridHide", KeyItem, ClsPub.AppPath + "\\grdWidth.wyini");
+            grdMain.Rows.Clear();//再次显示时重建各行
             ////----当前网格
             for (int ul = 0; ul <= oGrd.ColumnCount - 1; ul++)
             {
