@@ -160,7 +160,7 @@ create table oa_picturebill (
 )
 GO
 
--- 基础资料视图（issue 6：基础资料与选择）：每个 h_v_Xx_Yy 读同名的表 Xx_Yy
+-- 基础资料视图：每个 h_v_Xx_Yy 读同名的表 Xx_Yy
 -- 列：内码 HItemID、代码 HNumber、名称 HName、停用 HStopflag、上级 HParentID（树形资料），物料、币别、仓位另有几列
 -- 地区
 create table Gy_AreaSet (HItemID int not null primary key, HNumber varchar(80) not null default '', HName nvarchar(200) not null default '', HStopflag bit not null default 0, HParentID int not null default 0)
@@ -574,7 +574,7 @@ GO
 -- 默认内容中要替换的字段：HText 换成单据表 HTableName 的 HFieldName（基础资料再取 HBaseTable 的 HShowFieldName）
 create table OA_FieldToChange (HBillType varchar(50) not null, HText nvarchar(100) not null, HTableName varchar(100) not null, HFieldName varchar(100) not null, HType nvarchar(50) not null default '', HBaseTable varchar(100) not null default '', HShowFieldName varchar(100) not null default '')
 GO
--- issue 5：用户、角色、网格设置
+-- 用户、角色、网格设置
 -- 角色
 create table System_UserGroup (
     GroupID int identity(1,1) not null primary key,
