@@ -40,11 +40,11 @@ namespace BLL
 				int iCol_mainid;
 				int iCol_subid;
 				int iCol_spid;
-				int iCol_wlh;
+				int iCol_batchno;
 				iCol_mainid=oFrm.Fun_GetCol("hmaterid");
 				iCol_subid=oFrm.Fun_GetCol("hwhid");
 				iCol_spid=oFrm.Fun_GetCol("hspid");
-				iCol_wlh=oFrm.Fun_GetCol("批次");
+				iCol_batchno=oFrm.Fun_GetCol("批次");
 				if (oFrm.OKTag==(ClsPub.Enum_OKTag.OK))
 				{
 					for(int i=0;i<oFrm.grdMain.SelectedRows.Count ;i++)
@@ -53,7 +53,7 @@ namespace BLL
 						oParm.BillMainID=ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[iCol_mainid].Value);
 						oParm.BillSubID=ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[iCol_subid].Value);
 						oParm.SPID=ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[iCol_spid].Value);
-						oParm.BatchNo=ClsPub.isStrNull(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[iCol_wlh].Value);
+						oParm.BatchNo=ClsPub.isStrNull(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[iCol_batchno].Value);
 						oParm.BillTitle=mvarReportTitle;
 						oParm.BillType=mvarItemKey;
 						oBillSelectColl.Add(oParm);
@@ -80,11 +80,11 @@ namespace BLL
 				int iCol_mainid;
 				int iCol_subid;
 				int iCol_spid;
-				int iCol_wlh;
+				int iCol_batchno;
 				iCol_mainid=oFrm.Fun_GetCol("hmaterid");
 				iCol_subid=oFrm.Fun_GetCol("hwhid");
 				iCol_spid=oFrm.Fun_GetCol("hspid");
-				iCol_wlh=oFrm.Fun_GetCol("批次");
+				iCol_batchno=oFrm.Fun_GetCol("批次");
 				if (oFrm.OKTag==(ClsPub.Enum_OKTag.OK))
 				{
 					for(int i=0;i<oFrm.grdMain.SelectedRows.Count ;i++)
@@ -93,7 +93,7 @@ namespace BLL
 						oParm.BillMainID=ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[iCol_mainid].Value);
 						oParm.BillSubID=ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[iCol_subid].Value);
 						oParm.SPID=ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[iCol_spid].Value);
-						oParm.BatchNo=ClsPub.isStrNull(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[iCol_wlh].Value);
+						oParm.BatchNo=ClsPub.isStrNull(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[iCol_batchno].Value);
 						oParm.BillTitle=mvarReportTitle;
 						oParm.BillType=mvarItemKey;
 						oBillSelectColl.Add(oParm);

@@ -181,10 +181,9 @@ namespace BLL
             }
             else
             {
-                char ch = Convert.ToChar(spChar);
                 string[] strInfo;
-                strInfo = CurNode.Text.Split(ch);
-                strCurID = strInfo[0].ToString();
+                strInfo = CurNode.Text.Split(spChar);
+                strCurID = strInfo[0];
             }
 
             if (frmCondition.SqlStr.Trim().Length == 0)
@@ -267,7 +266,6 @@ namespace BLL
                             strTable = "h_v_K3_WareHouse";
                         }
 
-                        ClsCN oCn = this.oCn;
                         rds = oCn.RunProcReturn(
                             "select hitemid,hnumber,hname from " + strTable + "  where HStopflag=0 and HParentID=" + sNode.Name.Trim().Substring(1, sNode.Name.Trim().Length - 1) + " order by HNumber "
                             , strTable);

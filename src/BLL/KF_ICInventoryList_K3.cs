@@ -607,33 +607,30 @@ namespace BLL
             String sSqlString = "";
             String sWhere = "";
 
-            String sType = "";
-            char cSplitchar;
-            cSplitchar = Convert.ToChar(spChar);
+            String sCurNumber = "";
 
             String[] stemp;
             if (CurNode.Name.Trim().Length == 0)
             {
-                sType = "";
+                sCurNumber = "";
             }
             else
             {
-                string ssText = CurNode.Text;
-                stemp = ssText.Split(cSplitchar);
-                sType = stemp[0].ToString();
+                stemp = CurNode.Text.Split(spChar);
+                sCurNumber = stemp[0];
             }
             if (frmCondition.SqlStr.Trim().Length == 0)
             {
-                if (sType == "" || sType == "物料资料" || sType == "仓库资料")
+                if (sCurNumber == "" || sCurNumber == "物料资料" || sCurNumber == "仓库资料")
                 {
                     sSqlString = "Select top 1000 * from " + this.ViewName + " where 1=1 " + sWhere + sDlgWhere + " order by " + this.ModName + "代码";
                 }
                 else
                 {
                     if (!wl.Checked)
-                        sSqlString = "Select top 1000 * from " + this.ViewName + " where 仓库代码 like '" + sType.ToString().Replace("'", "''") + "' " + sWhere + sDlgWhere + " order by " + this.ModName + "代码";
+                        sSqlString = "Select top 1000 * from " + this.ViewName + " where 仓库代码 like '" + sCurNumber.Replace("'", "''") + "' " + sWhere + sDlgWhere + " order by " + this.ModName + "代码";
                     else
-                        sSqlString = "Select top 1000 * from " + this.ViewName + " where 物料代码 like '" + sType.ToString().Replace("'", "''") + ".%' " + sWhere + sDlgWhere + " order by " + this.ModName + "代码";
+                        sSqlString = "Select top 1000 * from " + this.ViewName + " where 物料代码 like '" + sCurNumber.Replace("'", "''") + ".%' " + sWhere + sDlgWhere + " order by " + this.ModName + "代码";
                 }
             }
             else
@@ -669,11 +666,11 @@ namespace BLL
 
         private void LoadAllNodes(TreeNode sNode)
         {
-            string sTempFileName;
+            string sTableName;
             if (wl.Checked)
-                sTempFileName = "h_v_K3_Material_IC";
+                sTableName = "h_v_K3_Material_IC";
             else
-                sTempFileName = "h_v_K3_WareHouse";
+                sTableName = "h_v_K3_WareHouse";
 
             if (sNode != null)
             {
@@ -681,9 +678,9 @@ namespace BLL
                 {
                     sNode.Nodes.Clear();
                     DataSet ds;
-                    ds = oCn.RunProcReturn("select hitemid,hnumber,hname from " + sTempFileName + "  where HStopflag=0 and HParentID="
+                    ds = oCn.RunProcReturn("select hitemid,hnumber,hname from " + sTableName + "  where HStopflag=0 and HParentID="
                         + sNode.Name.Trim().Substring(1, sNode.Name.Trim().Length - 1) + " order by HNumber ",
-                        sTempFileName);
+                        sTableName);
 
                     for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                     {

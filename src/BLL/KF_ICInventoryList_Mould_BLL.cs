@@ -133,9 +133,8 @@ using DAL;
             }
             else
             {
-                char sZt = System.Convert.ToChar(spChar);
-                string[] sArray = CurNode.Text.Split(sZt);
-                sCurGYID = sArray[0].ToString();
+                string[] sArray = CurNode.Text.Split(spChar);
+                sCurGYID = sArray[0];
             }
             if (frmCondition.SqlStr.Trim().Length == 0)
             {
@@ -148,12 +147,12 @@ using DAL;
                     if (wl.Checked == false)
                     {
                         sSql = "Select top 1000 * from h_v_KF_ICInventoryList_Mould where 模具仓位代码 like '" +
-                                    sCurGYID.ToString().Replace("'", "''") + "' " + sFill + " order by 模具仓位资料代码";
+                                    sCurGYID.Replace("'", "''") + "' " + sFill + " order by 模具仓位资料代码";
                     }
                     else
                     {
                         sSql = "Select top 1000 * from h_v_KF_ICInventoryList_Mould where 模具代码 like '" +
-                                    sCurGYID.ToString().Replace("'", "''") + ".%' " + sFill + " order by 模具仓位资料代码";
+                                    sCurGYID.Replace("'", "''") + ".%' " + sFill + " order by 模具仓位资料代码";
                     }
                 }
             }
@@ -198,7 +197,7 @@ using DAL;
                     System.Data.DataSet ds = oCn.RunProcReturn("select hitemid,hnumber,hname from " + tablename + "  where HStopflag=0 and HParentID=" + sNode.Name.Trim().Substring(1, sNode.Name.Trim().Length - 1) + " order by HNumber ", tablename);
                     for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                     {
-                        TreeNode oldeNode = sNode.Nodes.Add("T" + ds.Tables[0].Rows[i]["HItemID"].ToString(), ds.Tables[0].Rows[i]["HNumber"].ToString() + spChar + ds.Tables[0].Rows[i]["HName"].ToString(), 0, 1);
+                        TreeNode oNewNode = sNode.Nodes.Add("T" + ds.Tables[0].Rows[i]["HItemID"].ToString(), ds.Tables[0].Rows[i]["HNumber"].ToString() + spChar + ds.Tables[0].Rows[i]["HName"].ToString(), 0, 1);
                     }
                     sNode.Expand();
                 }

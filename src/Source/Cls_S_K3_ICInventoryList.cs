@@ -65,14 +65,14 @@ namespace BLL
                     for (int i = 0; i < oFrm.grdMain.SelectedRows.Count; i++)
                     {
                         //--赋明细仓的值
-                        BillSelect itemform = new BillSelect();
-                        itemform.BillMainID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hmaterid].Value);
-                        itemform.BillSubID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hwhid].Value);
-                        itemform.SPID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hspid].Value);
-                        itemform.BatchNo = Pub_Class.ClsPub.isStrNull(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_批次].Value);
-                        itemform.BillTitle = mvarReportTitle;
-                        itemform.BillType = mvarItemKey;
-                        oBillSelectColl.Add(itemform);
+                        BillSelect oParm = new BillSelect();
+                        oParm.BillMainID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hmaterid].Value);
+                        oParm.BillSubID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hwhid].Value);
+                        oParm.SPID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hspid].Value);
+                        oParm.BatchNo = Pub_Class.ClsPub.isStrNull(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_批次].Value);
+                        oParm.BillTitle = mvarReportTitle;
+                        oParm.BillType = mvarItemKey;
+                        oBillSelectColl.Add(oParm);
                     }
                 }
                 if (oBillSelectColl.Count > 0)
@@ -108,14 +108,14 @@ namespace BLL
                     for (int i = 0; i < oFrm.grdMain.SelectedRows.Count; i++)
                     {
                         //--赋明细仓的值
-                        BillSelect itemform = new BillSelect();
-                        itemform.BillMainID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hmaterid].Value);
-                        itemform.BillSubID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hwhid].Value);
-                        itemform.SPID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hspid].Value);
-                        itemform.BatchNo = Pub_Class.ClsPub.isStrNull(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_批次].Value);
-                        itemform.BillTitle = mvarReportTitle;
-                        itemform.BillType = mvarItemKey;
-                        oBillSelectColl.Add(itemform);
+                        BillSelect oParm = new BillSelect();
+                        oParm.BillMainID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hmaterid].Value);
+                        oParm.BillSubID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hwhid].Value);
+                        oParm.SPID = Pub_Class.ClsPub.isLong(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_hspid].Value);
+                        oParm.BatchNo = Pub_Class.ClsPub.isStrNull(oFrm.grdMain.Rows[oFrm.grdMain.SelectedRows[i].Index].Cells[Col_批次].Value);
+                        oParm.BillTitle = mvarReportTitle;
+                        oParm.BillType = mvarItemKey;
+                        oBillSelectColl.Add(oParm);
                     }
                 }
                 if (oBillSelectColl.Count > 0)
