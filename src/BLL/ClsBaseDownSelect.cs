@@ -928,17 +928,17 @@ namespace BLL
         /// 币种
         /// </summary>
         /// <param name="txt"></param>
-        public static void SetTextByCurrency(TextBox txt, TextBox txt2, int x, int y)
+        public static void SetTextByCurrency(TextBox txt, TextBox txtRate, int x, int y)
         {
             DAL.ClsGy_Currency_View d = new DAL.ClsGy_Currency_View();
 
             //只按有字的框查询，空框的 like '%%' 会在 or 中匹配全部；都空时列出全部
-            string sWhere = (txt.Text == "" ? "" : " or HName like '%" + SqlText(txt.Text) + "%' or  HNumber like '%" + SqlText(txt.Text) + "%'") + (txt2.Text == "" ? "" : " or HExchangeRate like '%" + SqlText(txt2.Text) + "%'");
+            string sWhere = (txt.Text == "" ? "" : " or HName like '%" + SqlText(txt.Text) + "%' or  HNumber like '%" + SqlText(txt.Text) + "%'") + (txtRate.Text == "" ? "" : " or HExchangeRate like '%" + SqlText(txtRate.Text) + "%'");
             if (d.RefreshViewDownMenu(sWhere == "" ? "" : " and (" + sWhere.Substring(3) + ")", x, y))
             {
                 txt.Text = d.oModel.HName;
                 txt.Tag = d.oModel.HItemID.ToString();
-                txt2.Text = d.omodel.HExchangeRate.ToString();
+                txtRate.Text = d.omodel.HExchangeRate.ToString();
                 txt.ForeColor = System.Drawing.Color.Blue;
                 txt.SelectAll();
             }

@@ -46,7 +46,7 @@ namespace BLL
         public static void SetTextByMater_K3(System.Windows.Forms.TextBox txtNumber, System.Windows.Forms.TextBox txtName, System.Windows.Forms.TextBox txtModel, System.Windows.Forms.TextBox txtUnit, int x, int y)
         {
             DAL.ClsK3_Material_View oView = new DAL.ClsK3_Material_View();
-            DAL.ClsK3_Unit_View Uview = new DAL.ClsK3_Unit_View();
+            DAL.ClsK3_Unit_View oUnitView = new DAL.ClsK3_Unit_View();
             //只按有字的框查询，空框的 like '%%' 会在 or 中匹配全部；都空时列出全部
             string sWhere = (txtName.Text == "" ? "" : " or HName like '%" + SafeText(txtName.Text) + "%'") + (txtNumber.Text == "" ? "" : " or HNumber like '%" + SafeText(txtNumber.Text) + "%'") + (txtModel.Text == "" ? "" : " or HModel like '%" + SafeText(txtModel.Text) + "%'");
             if (oView.RefreshViewDownMenu(sWhere == "" ? "" : " and (" + sWhere.Substring(3) + " )", x, y))
@@ -59,10 +59,10 @@ namespace BLL
                     txtModel.Text = oView.omodel.HModel;
                     txtNumber.ForeColor = Color.Blue;
                     txtNumber.SelectAll();
-                    if (Uview.GetInfoByID(oView.omodel.HUnitID))
+                    if (oUnitView.GetInfoByID(oView.omodel.HUnitID))
                     {
-                        txtUnit.Text = Uview.omodel.HName;
-                        txtUnit.Tag = Uview.omodel.HItemID.ToString();
+                        txtUnit.Text = oUnitView.omodel.HName;
+                        txtUnit.Tag = oUnitView.omodel.HItemID.ToString();
                     }
                     else
                     {

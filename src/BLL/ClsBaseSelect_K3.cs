@@ -271,7 +271,6 @@ namespace BLL
         public static void SetTextByMater_K3(TextBox txtNumber, TextBox txtName, TextBox txtModel)
         {
             DAL.ClsK3_Material_View oview = new ClsK3_Material_View();
-            DAL.ClsK3_Unit_View oUnitView = new ClsK3_Unit_View();
             if (oview.RefreshView())
             { 
                     txtNumber.Tag = oview.omodel.HItemID.ToString();
@@ -340,7 +339,7 @@ namespace BLL
             DAL.ClsK3_MateOutBill_View oview = new ClsK3_MateOutBill_View();
             if (oview.RefreshView())
             {
-                txt.Text = oview.oModel.HNumber.ToString();
+                txt.Text = oview.oModel.HNumber;
                 txt.Tag = oview.oModel.HItemID.ToString();
             }
             else
@@ -353,7 +352,7 @@ namespace BLL
             ClsKf_MateOutRequestBill_View oview = new ClsKf_MateOutRequestBill_View();
             if (oview.RefreshView())
             {
-                txt.Text = oview.oModel.HNumber.ToString();
+                txt.Text = oview.oModel.HNumber;
                 txt.Tag = oview.oModel.HItemID.ToString();
             }
             else
@@ -366,7 +365,7 @@ namespace BLL
             ClsK3_ICMOBill_View oview = new ClsK3_ICMOBill_View();
             if (oview.RefreshView())
             {
-                txt.Text = oview.oModel.HNumber.ToString();
+                txt.Text = oview.oModel.HNumber;
                 txt.Tag = oview.oModel.HItemID.ToString();
             }
             else

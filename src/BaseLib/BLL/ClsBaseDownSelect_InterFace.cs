@@ -494,16 +494,16 @@ namespace BLL
             }
         }
 
-        public static void SetGridByMould(DataGridView grdMain, string sWhere, int i, int HMaterIDCol, int x, int y)
+        public static void SetGridByMould(DataGridView grdMain, string sWhere, int i, int HMouldIDCol, int x, int y)
         {
-            DAL.ClsIF_Mould_View oMater = new DAL.ClsIF_Mould_View();
-            if (oMater.RefreshViewDownMenu(" and ( HName like '%" + SqlText(sWhere) + "%' or HNumber like '%" + SqlText(sWhere) + "%' )", x, y))
+            DAL.ClsIF_Mould_View oMould = new DAL.ClsIF_Mould_View();
+            if (oMould.RefreshViewDownMenu(" and ( HName like '%" + SqlText(sWhere) + "%' or HNumber like '%" + SqlText(sWhere) + "%' )", x, y))
             {
-                grdMain.Rows[i].Cells[HMaterIDCol].Value = oMater.oModel.HItemID.ToString();
+                grdMain.Rows[i].Cells[HMouldIDCol].Value = oMould.oModel.HItemID.ToString();
             }
             else
             {
-                grdMain.Rows[i].Cells[HMaterIDCol].Value = 0;
+                grdMain.Rows[i].Cells[HMouldIDCol].Value = 0;
             }
         }
 
@@ -520,29 +520,29 @@ namespace BLL
             }
         }
 
-        public static void SetGridByStation(DataGridView grdMain, string sWhere, int i, int HWorkStationID, int x, int y)
+        public static void SetGridByStation(DataGridView grdMain, string sWhere, int i, int HWorkStationIDCol, int x, int y)
         {
             DAL.ClsGy_WorkStation_View oWork = new DAL.ClsGy_WorkStation_View();
             if (oWork.RefreshViewDownMenu(" and ( HName like '%" + SqlText(sWhere) + "%' or HNumber like '%" + SqlText(sWhere) + "%' )", x, y))
             {
-                grdMain.Rows[i].Cells[HWorkStationID].Value = oWork.oModel.HItemID.ToString();
+                grdMain.Rows[i].Cells[HWorkStationIDCol].Value = oWork.oModel.HItemID.ToString();
             }
             else
             {
-                grdMain.Rows[i].Cells[HWorkStationID].Value = 0;
+                grdMain.Rows[i].Cells[HWorkStationIDCol].Value = 0;
             }
         }
 
-        public static void SetGridByCenter(DataGridView grdMain, string sWhere, int i, int HCenterID, int x, int y)
+        public static void SetGridByCenter(DataGridView grdMain, string sWhere, int i, int HCenterIDCol, int x, int y)
         {
             DAL.ClsK3_WorkCenter_View oCenter = new DAL.ClsK3_WorkCenter_View();
             if (oCenter.RefreshViewDownMenu(" and ( HName like '%" + SqlText(sWhere) + "%' or HNumber like '%" + SqlText(sWhere) + "%' )", x, y))
             {
-                grdMain.Rows[i].Cells[HCenterID].Value = oCenter.oModel.HItemID.ToString();
+                grdMain.Rows[i].Cells[HCenterIDCol].Value = oCenter.oModel.HItemID.ToString();
             }
             else
             {
-                grdMain.Rows[i].Cells[HCenterID].Value = 0;
+                grdMain.Rows[i].Cells[HCenterIDCol].Value = 0;
             }
         }
 
