@@ -111,7 +111,7 @@ namespace BLL
 			this.txtPsd.PasswordChar = '*';
 			this.txtPsd.Size = new System.Drawing.Size(167, 21);
 			this.txtPsd.TabIndex = 3;
-			this.txtPsd.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtPsd_KeyUp);
+			this.txtPsd.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtPsd_KeyDown);
 			// 
 			// label2
 			// 
@@ -302,18 +302,18 @@ namespace BLL
 			try
 			{
         				
-				DataSet sDR=sCNmaster.RunProcReturn("select * from HDSystem_DataBases where YNuse=1 ","HDSystem_DataBases",ref ClsPub.sExeReturnInfo);
+				DataSet ds=sCNmaster.RunProcReturn("select * from HDSystem_DataBases where YNuse=1 ","HDSystem_DataBases",ref ClsPub.sExeReturnInfo);
 					
-				if (sDR==null)
+				if (ds==null)
 				{
 					MessageBox.Show("读取帐套信息失败2！"+ClsPub.sExeReturnInfo); 
 					return;
 				}
 
 				cmbAccount.Items.Clear();
-				for (int i=0;i<sDR.Tables[0].Rows.Count ;i++)
+				for (int i=0;i<ds.Tables[0].Rows.Count ;i++)
 				{
-					cmbAccount.Items.Add(sDR.Tables[0].Rows[i]["Number"].ToString()+"-"+sDR.Tables[0].Rows[i]["CountingRoomName"].ToString());
+					cmbAccount.Items.Add(ds.Tables[0].Rows[i]["Number"].ToString()+"-"+ds.Tables[0].Rows[i]["CountingRoomName"].ToString());
 				}
 				
 
@@ -439,9 +439,8 @@ namespace BLL
                 List<string> list = new List<string>();
                 foreach (string item in UserNames)
                 {
-                    string uname = item;
-                    if (list.Contains(uname) == false)
-                        list.Add(uname);
+                    if (list.Contains(item) == false)
+                        list.Add(item);
                 }
                 UserName = "";
                 if (list.Count>10)
@@ -450,8 +449,7 @@ namespace BLL
                 }
                 foreach (string s in list)
                 {
-                    string uname = s;
-                    UserName += uname + ",";
+                    UserName += s + ",";
                 }
                 UserName = UserName.Remove(UserName.LastIndexOf(","), 1);
                 ClsIni.WriteIni("UserInfo", "UserName", UserName, ClsPub.AppPath + "/HXERP.ini"); 
@@ -476,13 +474,13 @@ namespace BLL
 
 		private void txtUser_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (e.KeyValue==13)
+			if (e.KeyCode==Keys.Enter)
 				txtPsd.Focus();
 		}
 
-		private void txtPsd_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		private void txtPsd_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (e.KeyValue==13)
+			if (e.KeyCode==Keys.Enter)
 				btnOK_Click(sender,e);
 		}
 
@@ -601,13 +599,11 @@ namespace BLL
 
 		private void label4_Click(object sender, System.EventArgs e)
 		{
-			DialogResult dr=new DialogResult();
-			dr=MessageBox.Show("确定要手动更新程序吗？本程序将自动关闭！","提示",MessageBoxButtons.OKCancel);
+			DialogResult dr=MessageBox.Show("确定要手动更新程序吗？本程序将自动关闭！","提示",MessageBoxButtons.OKCancel);
  
 			if (dr==DialogResult.OK)
 			{
-                string path = Pub_Class.ClsPub.AppPath + "/HX_Update.exe";
-                Process.Start(path);
+                Process.Start(Pub_Class.ClsPub.AppPath + "/HX_Update.exe");
                 Application.Exit();
 			}
 		}

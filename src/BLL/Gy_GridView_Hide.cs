@@ -235,7 +235,7 @@ namespace BLL
             m = m + 1;
             }
         }     
-            if (s !="没有找到！")
+            if (s !=ClsIni.NotFound)
             {
                 string[] sAll = s.Split(c);
                 for (i = 0; i <= sAll.Length - 1; i++)
@@ -244,11 +244,11 @@ namespace BLL
                     {
                         string[] sGrid1 = sAll[i].Split(d);                     
 
-                        if (ClsPub.isStrNull(grdMain.Rows[m].Cells[HSnoCol].Value) == sGrid1[0].ToString())
+                        if (ClsPub.isStrNull(grdMain.Rows[m].Cells[HSnoCol].Value) == sGrid1[0])
                         {
                             if (sGrid1.Length>2)
                             {   
-                            if (sGrid1[1].ToString() == "1")
+                            if (sGrid1[1] == "1")
                             {
                                 grdMain.Rows[m].Cells[HBoolCol].Value  = true;
                             }
@@ -259,15 +259,15 @@ namespace BLL
                             }
                             if (sGrid1.Length > 2)
                             { 
-                            if (sGrid1[2].ToString() == "L")
+                            if (sGrid1[2] == "L")
                             {
                                 grdMain.Rows[m].Cells[HDuiQiCol].Value  = "左对齐";
                             }
-                            else if(sGrid1[2].ToString() == "R")
+                            else if(sGrid1[2] == "R")
                             {
                                 grdMain.Rows[m].Cells[HDuiQiCol].Value  = "右对齐";
                             }
-                            else if (sGrid1[2].ToString() == "M")
+                            else if (sGrid1[2] == "M")
                             {
                                 grdMain.Rows[m].Cells[HDuiQiCol].Value  = "居中";
                             }

@@ -197,9 +197,9 @@ namespace BLL
                 try
                 {
                     Cn.BeginTran();
-                    Cn.RunProc("insert into  System_UserGroup (GroupName,HLev,Explain) values ('" + this.txtGroup.Text.ToString().Replace("'", "''") + "','" +  this.cmbHLev.Text.ToString().Replace("'", "''") +"','" +  this.txtExplain.Text.ToString().Replace("'", "''") + "')");  
+                    Cn.RunProc("insert into  System_UserGroup (GroupName,HLev,Explain) values ('" + this.txtGroup.Text.Replace("'", "''") + "','" +  this.cmbHLev.Text.Replace("'", "''") +"','" +  this.txtExplain.Text.Replace("'", "''") + "')");  
 		 
-                    DS=Cn.RunProcReturn("Select * from  System_UserGroup where GroupName='" + this.txtGroup.Text.ToString().Replace("'", "''") + "'","System_UserGroup");
+                    DS=Cn.RunProcReturn("Select * from  System_UserGroup where GroupName='" + this.txtGroup.Text.Replace("'", "''") + "'","System_UserGroup");
                     if(DS==null || DS.Tables[0].Rows.Count==0)
                     {
                         Cn.RollBack();
@@ -231,7 +231,7 @@ namespace BLL
                 try
                 {
                     Cn.BeginTran();
-                    Cn.RunProc("update  System_UserGroup set GroupName='" + this.txtGroup.Text.ToString().Replace("'", "''") + "',HLev='" + this.cmbHLev.Text.ToString().Replace("'", "''") + "',Explain='" + this.txtExplain.Text.ToString().Replace("'", "''") + "' where GroupId=" + this.HGroupID.ToString());
+                    Cn.RunProc("update  System_UserGroup set GroupName='" + this.txtGroup.Text.Replace("'", "''") + "',HLev='" + this.cmbHLev.Text.Replace("'", "''") + "',Explain='" + this.txtExplain.Text.Replace("'", "''") + "' where GroupId=" + this.HGroupID.ToString());
                     Cn.RunProc("delete from  System_UserGroupInfo where GroupId=" + this.HGroupID.ToString());
                     for (int i = 0; i <= this.LbYes.Items.Count - 1; i++)
                     {
@@ -265,7 +265,7 @@ namespace BLL
             {
                 DataSet DS=new DataSet();
                 ClsCN Cn=new ClsCN();
-                DS=Cn.RunProcReturn("select * from  System_UserGroup where GroupName='" + this.txtGroup.Text.ToString().Replace("'", "''") + "'","System_UserGroup");
+                DS=Cn.RunProcReturn("select * from  System_UserGroup where GroupName='" + this.txtGroup.Text.Replace("'", "''") + "'","System_UserGroup");
                 if(DS==null)
                 {
                     MessageBox.Show("新增失败！","提示");

@@ -477,9 +477,9 @@ namespace BLL
          private System.ComponentModel.IContainer components = null;
 
         //查询按钮起点
-        public int i = 0;
+        public int iFindStart = 0;
         //从最后一条查找时
-        public bool notNull = false;
+        public bool bFound = false;
 
 		public Xt_UserNew()
 		{
@@ -722,28 +722,28 @@ namespace BLL
 				{
 					oConn.BeginTran();
 					oConn.RunProc("insert into  Gy_Czygl (Czybm,Czymc,Czmm,Explain,HempID,HK3UserID)values ('"+
-						SqlStr(txtCzybm.Text.ToString()) + "','" +
-						SqlStr(txtCzymc.Text.ToString()) + "','" + 
-						SqlStr(ClsPub.StrToPsd(txtCzymm.Text.ToString())) + "','" +
-						SqlStr(txtExplain.Text.ToString())+"'," +
+						SqlStr(txtCzybm.Text) + "','" +
+						SqlStr(txtCzymc.Text) + "','" + 
+						SqlStr(ClsPub.StrToPsd(txtCzymm.Text)) + "','" +
+						SqlStr(txtExplain.Text)+"'," +
 						ClsPub.isLong(txtHEmpID.Tag) + "," + 
 						ClsPub.isLong(txtHK3UserID.Tag) + ")"
 					);
 									
-					oDataSet=oConn.RunProcReturn("Select * from  Gy_Czygl where Czybm='"+SqlStr(txtCzybm.Text.ToString())+"'","Gy_Czygl");
+					oDataSet=oConn.RunProcReturn("Select * from  Gy_Czygl where Czybm='"+SqlStr(txtCzybm.Text)+"'","Gy_Czygl");
 				
 					if( oDataSet==null ||oDataSet.Tables[0].Rows.Count==0)
 					{oConn.RollBack(); MessageBox.Show("新增失败！","提示"); return; }
 
 					Czybm=oDataSet.Tables[0].Rows[0]["Czybm"].ToString();
 
-					oConn.RunProc("delete from  System_UserGroupInfo where UserId='" + SqlStr(Czybm.ToString())+"'");
+					oConn.RunProc("delete from  System_UserGroupInfo where UserId='" + SqlStr(Czybm)+"'");
 
 					for (int i=0;i<=LbYes.Items.Count-1;i++)
 					{
 						oConn.RunProc("insert into  System_UserGroupInfo (GroupId,UserId) values (" + 
 							ClsPub.isLong(Get_Code(LbYes.Items[i].ToString()))+",'" +
-							SqlStr(Czybm.ToString())+"')");
+							SqlStr(Czybm)+"')");
 					}			
 					oConn.Commit();
 				}
@@ -762,8 +762,8 @@ namespace BLL
 				try
 				{
 					oConn.BeginTran();
-					oConn.RunProc( "update  Gy_Czygl set Czymc='" + SqlStr(txtCzymc.Text.ToString()) + "'," + 
-						"Explain='" + SqlStr(txtExplain.Text.ToString()) + "'," +
+					oConn.RunProc( "update  Gy_Czygl set Czymc='" + SqlStr(txtCzymc.Text) + "'," + 
+						"Explain='" + SqlStr(txtExplain.Text) + "'," +
 						"HEmpID=" + ClsPub.isLong(txtHEmpID.Tag) + "," +
 						"HK3UserID=" + ClsPub.isLong(txtHK3UserID.Tag) + " " +
 						"where Czybm='"+SqlStr(Czybm)+"'");
@@ -815,8 +815,8 @@ namespace BLL
 				DataSet oDataSet1 = new DataSet();
 				SQLHelper.ClsCN  oConn = new SQLHelper.ClsCN();
 	
-				oDataSet = oConn.RunProcReturn("select * from  Gy_Czygl where Czybm='" + SqlStr(txtCzybm.Text.ToString()) + "'","Gy_Czygl");
-				oDataSet1 = oConn.RunProcReturn("select * from  Gy_Czygl where Czymc='" + SqlStr(txtCzymc.Text.ToString()) + "'","Gy_Czygl");
+				oDataSet = oConn.RunProcReturn("select * from  Gy_Czygl where Czybm='" + SqlStr(txtCzybm.Text) + "'","Gy_Czygl");
+				oDataSet1 = oConn.RunProcReturn("select * from  Gy_Czygl where Czymc='" + SqlStr(txtCzymc.Text) + "'","Gy_Czygl");
 				if (oDataSet == null || oDataSet1 == null)
 				{
 					MessageBox.Show("新增失败！","提示");
@@ -907,21 +907,21 @@ namespace BLL
 			string sItem;
 			sGroup = txtHGroup.Text.Trim();
 			sItem  = "";
-			for(int i = this.i;i<= LbNo.Items.Count - 1;i++)
+			for(int i = this.iFindStart;i<= LbNo.Items.Count - 1;i++)
 			{
 				sItem=LbNo.Items[i].ToString();
 				if (sItem.IndexOf(sGroup) != -1) 
 				{
 					LbNo.SelectedIndex =i;
-					this.i = i+1;
-					this.notNull=true;
+					this.iFindStart = i+1;
+					this.bFound=true;
 					return;
 				}
 			}
-			if(this.notNull )
+			if(this.bFound )
 			{
-				this.i=0;
-				this.notNull=false;
+				this.iFindStart=0;
+				this.bFound=false;
 				cmdHGroup_Click(sender,e);
 			}
 			else

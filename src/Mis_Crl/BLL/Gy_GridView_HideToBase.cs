@@ -12,7 +12,7 @@ namespace BLL
     {
         private int HSnoCol = 0;//序号列
         private int HCellNameCol = 1;//列名列
-        private int HShowCol = 2;//隐藏列
+        private int HHideCol = 2;//隐藏列
         private int HDuiQiCol = 3;//对齐列
         private int HDecimalCol = 4;//小数列
         public ClsPub.Enum_InputMode InputMode;//定义新增修改模式
@@ -606,7 +606,7 @@ namespace BLL
             {
                 if (grdMain.Rows[i].Visible == true)
                 {
-                    this.grdMain.Rows[i].Cells[HShowCol].Value = false;
+                    this.grdMain.Rows[i].Cells[HHideCol].Value = false;
                 }
             }
         }
@@ -618,7 +618,7 @@ namespace BLL
         {
             for (int i = 0; i < grdMain.Rows.Count; i++)
             {
-                this.grdMain.Rows[i].Cells[HShowCol].Value = true;
+                this.grdMain.Rows[i].Cells[HHideCol].Value = true;
             }
         }
 
@@ -727,19 +727,19 @@ namespace BLL
             string sHid = ClsIni.ReadIni("GridHide", KeyItem, ClsPub.AppPath + "\\grdWidth.wyini");
             grdMain.Rows.Clear();//再次显示时重建各行
             ////----当前网格
-            for (int ul = 0; ul <= oGrd.ColumnCount - 1; ul++)
+            for (int u0 = 0; u0 <= oGrd.ColumnCount - 1; u0++)
             {
-                if (oGrd.Columns[ul].HeaderText.Trim() != "" && oGrd.Columns[ul].HeaderText.Substring(0, 1).ToLower() != "h")
+                if (oGrd.Columns[u0].HeaderText.Trim() != "" && oGrd.Columns[u0].HeaderText.Substring(0, 1).ToLower() != "h")
                 {
                     grdMain.RowCount = grdMain.RowCount + 1;
-                    grdMain.Rows[m].Cells[HSnoCol].Value = ul;
-                    grdMain.Rows[m].Cells[HCellNameCol].Value = oGrd.Columns[ul].HeaderText;
-                    grdMain.Rows[m].Cells[HShowCol].Value = 0;
+                    grdMain.Rows[m].Cells[HSnoCol].Value = u0;
+                    grdMain.Rows[m].Cells[HCellNameCol].Value = oGrd.Columns[u0].HeaderText;
+                    grdMain.Rows[m].Cells[HHideCol].Value = 0;
                     m = m + 1;
                 }
             }
 
-            if (sHid != "没有找到！")
+            if (sHid != ClsIni.NotFound)
             {
                 //初始化网格
                 string[] oHItem = sHid.Split(dh);
@@ -748,30 +748,30 @@ namespace BLL
                     for (int u1 = 0; u1 <= grdMain.RowCount - 1; u1++)
                     {
                         string[] oHid = oHItem[u2].Split(xgfg);
-                        if (ClsPub.isStrNull(grdMain.Rows[u1].Cells[HSnoCol].Value) == oHid[0].ToString())
+                        if (ClsPub.isStrNull(grdMain.Rows[u1].Cells[HSnoCol].Value) == oHid[0])
                         {
                             if (oHid.Length > 2)
                             {
-                                if (oHid[1].ToString() == "1")
+                                if (oHid[1] == "1")
                                 {
-                                    grdMain.Rows[u1].Cells[HShowCol].Value = true;
+                                    grdMain.Rows[u1].Cells[HHideCol].Value = true;
                                 }
                                 else
                                 {
-                                    grdMain.Rows[u1].Cells[HShowCol].Value = false;
+                                    grdMain.Rows[u1].Cells[HHideCol].Value = false;
                                 }
                             }
                             if (oHid.Length > 2)
                             {
-                                if (oHid[2].ToString() == "L")
+                                if (oHid[2] == "L")
                                 {
                                     grdMain.Rows[u1].Cells[HDuiQiCol].Value = "左对齐";
                                 }
-                                else if (oHid[2].ToString() == "R")
+                                else if (oHid[2] == "R")
                                 {
                                     grdMain.Rows[u1].Cells[HDuiQiCol].Value = "右对齐";
                                 }
-                                else if (oHid[2].ToString() == "M")
+                                else if (oHid[2] == "M")
                                 {
                                     grdMain.Rows[u1].Cells[HDuiQiCol].Value = "居中";
                                 }
@@ -796,7 +796,7 @@ namespace BLL
             //------------网格参数
             ClsCN oCN = new ClsCN();
             string SqlStr = "";
-            SqlStr = "select * from h_v_Xt_GridParameterList where 操作员='" + SqlText(ClsPub.CurUserName) + "' and 模块名='" + SqlText(KeyItem) + "' and 网格名='" + SqlText(oGrd.Name.ToString()) + "' ";
+            SqlStr = "select * from h_v_Xt_GridParameterList where 操作员='" + SqlText(ClsPub.CurUserName) + "' and 模块名='" + SqlText(KeyItem) + "' and 网格名='" + SqlText(oGrd.Name) + "' ";
             DataSet oDs = oCN.RunProcReturn(SqlStr, "h_v_Xt_GridParameterList", ref ClsPub.sExeReturnInfo);
 
 
@@ -824,11 +824,11 @@ namespace BLL
             {
                 if (u1 == 0)
                 {
-                    oValue = ClsPub.isStrNull(grdMain.Rows[u1].Cells[HSnoCol].Value) + "|" + ClsPub.BoolToString(ClsPub.isBool(grdMain.Rows[u1].Cells[HShowCol].Value)) + "|" + ChangeStr(ClsPub.isStrNull(grdMain.Rows[u1].Cells[HDuiQiCol].Value));
+                    oValue = ClsPub.isStrNull(grdMain.Rows[u1].Cells[HSnoCol].Value) + "|" + ClsPub.BoolToString(ClsPub.isBool(grdMain.Rows[u1].Cells[HHideCol].Value)) + "|" + ChangeStr(ClsPub.isStrNull(grdMain.Rows[u1].Cells[HDuiQiCol].Value));
                 }
                 else
                 {
-                    oValue = oValue + "," + ClsPub.isStrNull(grdMain.Rows[u1].Cells[HSnoCol].Value) + "|" + ClsPub.BoolToString(ClsPub.isBool(grdMain.Rows[u1].Cells[HShowCol].Value)) + "|" + ChangeStr(ClsPub.isStrNull(grdMain.Rows[u1].Cells[HDuiQiCol].Value));
+                    oValue = oValue + "," + ClsPub.isStrNull(grdMain.Rows[u1].Cells[HSnoCol].Value) + "|" + ClsPub.BoolToString(ClsPub.isBool(grdMain.Rows[u1].Cells[HHideCol].Value)) + "|" + ChangeStr(ClsPub.isStrNull(grdMain.Rows[u1].Cells[HDuiQiCol].Value));
                 }
             }
 
