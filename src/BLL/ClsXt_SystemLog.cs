@@ -19,7 +19,7 @@ namespace BLL
 		}
 
 		public long id;
-		public DateTime GeginDate;
+		public DateTime BeginDate;
 		public string userid;
 		public string WorkstationName;
 		public string WorkList;
@@ -59,8 +59,8 @@ namespace BLL
 		{
 			try
 			{
-				DataSet HavRow=oCN.RunProcReturn("Select HItemID from Xt_SystemLog Where HItemID<>'" + sItemID + "' and HNumber='" + (sNumber ?? "").Replace("'", "''") + "'","Xt_SystemLog");
-				if(HavRow.Tables[0].Rows.Count!=0)
+				DataSet dsItem=oCN.RunProcReturn("Select HItemID from Xt_SystemLog Where HItemID<>'" + sItemID + "' and HNumber='" + (sNumber ?? "").Replace("'", "''") + "'","Xt_SystemLog");
+				if(dsItem.Tables[0].Rows.Count!=0)
 				{
 					return true;
 				}

@@ -97,11 +97,11 @@ namespace BLL
             }
 
             string connServer = ClsIni.ReadIni("K32Erp", "Server", ClsPub.AppPath + "\\HXErp.ini");
-            string cconDataname = ClsIni.ReadIni("K32Erp", "DataBase", ClsPub.AppPath + "\\HXErp.ini");
+            string connDataBase = ClsIni.ReadIni("K32Erp", "DataBase", ClsPub.AppPath + "\\HXErp.ini");
             string connUser = ClsIni.ReadIni("K32Erp", "UserName", ClsPub.AppPath + "\\HXErp.ini");
             string connPass = ClsIni.ReadIni("K32Erp", "PassWord", ClsPub.AppPath + "\\HXErp.ini");
 
-            _sqlConnection = "Data Source=" + connServer + ";DataBase=" + cconDataname + ";User ID=" + connUser + ";PWD=" + connPass + ";max pool size=512";
+            _sqlConnection = "Data Source=" + connServer + ";DataBase=" + connDataBase + ";User ID=" + connUser + ";PWD=" + connPass + ";max pool size=512";
 
         }
 
@@ -373,11 +373,11 @@ namespace BLL
         public byte[] FileToByteArray(string FilePath)
         {
             FileStream fs = new FileInfo(FilePath).OpenRead();
-            byte[] buffur = new byte[fs.Length];
-            fs.Read(buffur, 0, Convert.ToInt32(fs.Length));
+            byte[] buffer = new byte[fs.Length];
+            fs.Read(buffer, 0, Convert.ToInt32(fs.Length));
             fs.Close();
             fs = null;
-            return buffur;
+            return buffer;
         }
        
         //读取附件,并保存到sFileName中
@@ -670,11 +670,11 @@ namespace BLL
             }
         }
 
-        public bool ShowBill(string lngBillKey, string sType, ref string sReturn, ClsSqlHelper oCn)
+        public bool ShowBill(string sBillNo, string sType, ref string sReturn, ClsSqlHelper oCn)
         {
             try
             {
-                DataSet dsADC = oCn.RunProcReturn("Select top 1 * from Xt_FileList Where HBillNo='" + SqlStr(lngBillKey) + "'  and HBillType='" + SqlStr(sType) + "'  order by HItemID desc", "Xt_FileList");
+                DataSet dsADC = oCn.RunProcReturn("Select top 1 * from Xt_FileList Where HBillNo='" + SqlStr(sBillNo) + "'  and HBillType='" + SqlStr(sType) + "'  order by HItemID desc", "Xt_FileList");
 
                 if (dsADC.Tables[0].Rows.Count == 0)
                 {

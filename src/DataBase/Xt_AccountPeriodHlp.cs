@@ -43,17 +43,17 @@ namespace BLL
         {
             try
             {
-                DataSet dsEmp = oCN.RunProcReturn("Select * from Xt_AccountPeriod Where HYear=" + sYear.ToString() + " and HPeriod=" + sPeriod.ToString(), "Xt_AccountPeriod");
+                DataSet dsItem = oCN.RunProcReturn("Select * from Xt_AccountPeriod Where HYear=" + sYear.ToString() + " and HPeriod=" + sPeriod.ToString(), "Xt_AccountPeriod");
 
-                if (dsEmp.Tables[0].Rows.Count == 0)
+                if (dsItem.Tables[0].Rows.Count == 0)
                     return false;
 
 
-                HYear = Pub_Class.ClsPub.isInt(dsEmp.Tables[0].Rows[0]["HYear"]);
-                HPeriod = Pub_Class.ClsPub.isInt(dsEmp.Tables[0].Rows[0]["HPeriod"]);
-                HBeginDate = Pub_Class.ClsPub.isDate(dsEmp.Tables[0].Rows[0]["HBeginDate"]).ToShortDateString();
-                HEndDate = Pub_Class.ClsPub.isDate(dsEmp.Tables[0].Rows[0]["HEndDate"]).ToShortDateString();
-                HEndFlag = (bool)(dsEmp.Tables[0].Rows[0]["HEndFlag"]);
+                HYear = Pub_Class.ClsPub.isInt(dsItem.Tables[0].Rows[0]["HYear"]);
+                HPeriod = Pub_Class.ClsPub.isInt(dsItem.Tables[0].Rows[0]["HPeriod"]);
+                HBeginDate = Pub_Class.ClsPub.isDate(dsItem.Tables[0].Rows[0]["HBeginDate"]).ToShortDateString();
+                HEndDate = Pub_Class.ClsPub.isDate(dsItem.Tables[0].Rows[0]["HEndDate"]).ToShortDateString();
+                HEndFlag = (bool)(dsItem.Tables[0].Rows[0]["HEndFlag"]);
                 return true;
             }
             catch (Exception )

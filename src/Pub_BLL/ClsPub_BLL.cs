@@ -561,16 +561,13 @@ namespace BLL
                 SQLHelper.ClsCN oSQLCon = new ClsCN();
 
                 DataSet DSet;
-                string HText;
                 DSet = oSQLCon.RunProcReturn("select * from OA_WorkLinkBillMod where HBillType='" + (HBillType ?? "").Replace("'", "''") + "' and HUser='" + (ClsPub.CurUserName ?? "").Replace("'", "''") + "'", "OA_WorkLinkBillMod");
                 if (DSet == null || DSet.Tables[0].Rows.Count == 0)
                 {
                     sReturn = "";
                     return;
                 }
-                HText = ClsPub.isStrNull(DSet.Tables[0].Rows[0]["HReceiveMan"]);
-
-                sReturn = HText;
+                sReturn = ClsPub.isStrNull(DSet.Tables[0].Rows[0]["HReceiveMan"]);
             }
             catch (Exception ex)
             {
@@ -599,19 +596,19 @@ namespace BLL
                 }
             }
         }
-        public static void SetGridMouldStock(long HWhID,
-           DataGridView grdMain, int HMaterIDCol, int i, int HWHIDCol, int HWHNameCol, int HWHNumberCol)
+        public static void SetGridMouldStock(long HMouldStockID,
+           DataGridView grdMain, int HMaterIDCol, int i, int HIDCol, int HNameCol, int HNumberCol)
         {
-            if (HWhID == 0)
+            if (HMouldStockID == 0)
             {
                 return;
             }
             ClsIF_MouldStock_View oView = new ClsIF_MouldStock_View();
-            if (oView.GetInfoByID(HWhID) == true)
+            if (oView.GetInfoByID(HMouldStockID) == true)
             {
-                grdMain.Rows[i].Cells[HWHIDCol].Value = oView.omodel.HItemID;
-                grdMain.Rows[i].Cells[HWHNameCol].Value = oView.omodel.HName;
-                grdMain.Rows[i].Cells[HWHNumberCol].Value = oView.omodel.HNumber;
+                grdMain.Rows[i].Cells[HIDCol].Value = oView.omodel.HItemID;
+                grdMain.Rows[i].Cells[HNameCol].Value = oView.omodel.HName;
+                grdMain.Rows[i].Cells[HNumberCol].Value = oView.omodel.HNumber;
             }
         }
         public static void SetGridWarehouse_IF(long HWhID,
